@@ -45,13 +45,13 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 		
 		
 		
-		GUI.DrawTexture(new Rect(23, 54, 100, 100),sprites[GLOBAL_VARS.DB_STATION_sprite[GLOBAL_VARS.SHIP_docked_with_id]]);
+		GUI.DrawTexture(new Rect(23, 54, 100, 100),sprites[System.Convert.ToInt32(GLOBAL_VARS.DB_STATION_sprite[GLOBAL_VARS.SHIP_docked_with_id])]);
 		
 		
 		
 		GUI.Label(new Rect(130, 50, 170, 40), "<color='#7474A3ff'><size='14'>"+GLOBAL_VARS.SHIP_docked_with_name+"</size></color>",stats);
 		
-		GUI.Label(new Rect(130, 80, 170, 40), "<size='11'><color='#999999ff'>Price Multiplier: </color>"+roundDecimal(GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id])+"</size>",stats);
+		GUI.Label(new Rect(130, 80, 170, 40), "<size='11'><color='#999999ff'>Price Multiplier: </color>"+roundDecimal(System.Convert.ToSingle(GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]))+"</size>",stats);
 		// This counts comma-separated entries, so an empty station string still reports one ship.
 		GUI.Label(new Rect(130, 100, 170, 40), "<size='11'><color='#999999ff'>Ships Available: </color>"+shiparray.Length+"</size>",stats);
 		
@@ -98,7 +98,7 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 				float price = 0;
 				
 				//ship pricing
-				price = GLOBAL_VARS.DB_SHIP_price[ship_id]* GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]; 
+				price = System.Convert.ToSingle(GLOBAL_VARS.DB_SHIP_price[ship_id])* System.Convert.ToSingle(GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]); 
 				// The list price is truncated to whole credits before the affordability check, so
 				// a ship priced at 1000 with modifier 1.25 shows and compares against 1250, and
 				// 999.9 becomes 999.
@@ -106,7 +106,7 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 				
 				
 				GUI.DrawTexture(new Rect(10, shipsinslot* 105, 520, 105), ship_item_box);
-				GUI.DrawTexture(new Rect(10, shipsinslot * 105, 100, 100),sprites[GLOBAL_VARS.DB_SHIP_sprite[ship_id]]);
+				GUI.DrawTexture(new Rect(10, shipsinslot * 105, 100, 100),sprites[System.Convert.ToInt32(GLOBAL_VARS.DB_SHIP_sprite[ship_id])]);
 				
 				
 				
@@ -159,10 +159,10 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 			
 			// This price is not truncated, so the final credit check and the deduction use the
 			// fractional value even though the label shows the truncated one.
-			price = GLOBAL_VARS.DB_SHIP_price[new_id]* GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]; 
+			price = System.Convert.ToSingle(GLOBAL_VARS.DB_SHIP_price[new_id])* System.Convert.ToSingle(GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]); 
 			
 			
-			GUI.DrawTexture(new Rect(323, 54, 100, 100),sprites[GLOBAL_VARS.DB_SHIP_sprite[new_id]]);
+			GUI.DrawTexture(new Rect(323, 54, 100, 100),sprites[System.Convert.ToInt32(GLOBAL_VARS.DB_SHIP_sprite[new_id])]);
 			
 			
 			GUI.Label(new Rect(450, 60, 570,45), "<color='#7474A3ff'><size='22'>"+ GLOBAL_VARS.DB_SHIP_name[new_id]+"</size></color>", stats2);

@@ -1,0 +1,135 @@
+// The start: does the Unity player's part. Registers the scenes, loads "title", then reads one
+// command a line from standard input (see README) until "quit" or Application.Quit.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		for (int i = 0; i + 1 < args.Length; i++)
+		{
+			if (args[i] == "--prefs")
+			{
+				Host.PrefsPath = args[i + 1];
+			}
+		}
+		Scenes.Register();
+		Host.LoadScene("title");
+		Host.RunFrame();
+		string line;
+		while (!Host.quitRequested && (line = Console.ReadLine()) != null)
+		{
+			if (!Run(line.Trim()))
+			{
+				break;
+			}
+		}
+		return 0;
+	}
+
+	/// <summary>Carries out one command; false on "quit".</summary>
+	public static bool Run(string line)
+	{
+		int space = line.IndexOf(' ');
+		string command = space < 0 ? line : line.Substring(0, space);
+		string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+		string[] words = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		switch (command)
+		{
+			case "":
+				break;
+			case "quit":
+				return false;
+			case "frames":
+				Frames(words.Length > 0 ? int.Parse(words[0]) : 1);
+				break;
+			case "click":
+				if (Host.Click(rest))
+				{
+					Host.RunFrame();
+				}
+				else
+				{
+					Console.WriteLine("no control: " + rest);
+				}
+				break;
+			case "clickat":
+				Host.ClickAt(float.Parse(words[0]), float.Parse(words[1]));
+				Host.RunFrame();
+				break;
+			case "type":
+				Host.Type(rest);
+				Host.RunFrame();
+				break;
+			case "key":
+				int frames = words.Length > 1 ? int.Parse(words[1]) : 1;
+				Host.HoldKey(words[0], frames);
+				Frames(frames);
+				break;
+			case "mouse":
+				Host.SetMouse(float.Parse(words[0]), float.Parse(words[1]));
+				break;
+			case "pick":
+				GameObject picked = Host.FindObject(rest);
+				if (picked == null)
+				{
+					Console.WriteLine("no object: " + rest);
+					break;
+				}
+				Host.SendMessage(picked, "OnMouseDown");
+				Host.RunFrame();
+				break;
+			case "hover":
+				Hover(rest);
+				break;
+			case "portal":
+				GameObject kong = Host.FindObject("KONG_API");
+				if (kong != null)
+				{
+					kong.GetComponent<KONG_API>().OnKongregateAPILoaded(rest);
+				}
+				break;
+			case "screen":
+				foreach (Host.Control c in Host.Controls)
+				{
+					Console.WriteLine(c);
+				}
+				break;
+			default:
+				Console.WriteLine("unknown command: " + command);
+				break;
+		}
+		return !Host.quitRequested;
+	}
+
+	private static GameObject hovered;
+
+	private static void Hover(string name)
+	{
+		if (hovered)
+		{
+			Host.SendMessage(hovered, "OnMouseExit");
+		}
+		hovered = name == "" ? null : Host.FindObject(name);
+		if (name != "" && hovered == null)
+		{
+			Console.WriteLine("no object: " + name);
+		}
+	}
+
+	private static void Frames(int n)
+	{
+		for (int i = 0; i < n && !Host.quitRequested; i++)
+		{
+			if (hovered)
+			{
+				Host.SendMessage(hovered, "OnMouseOver");
+			}
+			Host.RunFrame();
+		}
+	}
+}

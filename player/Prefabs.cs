@@ -83,7 +83,7 @@ public class Prefabs
 				go.tag = "ASTEROID";
 				go.transform.localScale = new Vector3(10, 10, 10);
 				Scenes.Add<Renderer>(go);
-				Scenes.Add<Collider>(go).radius = 0.05f;
+				Scenes.Add<Collider>(go).radius = 0.02f;
 				Scenes.Add<Rigidbody>(go);
 				Scenes.Add<SCRIPT_asteroid>(go);
 			});
@@ -94,7 +94,7 @@ public class Prefabs
 			{
 				go.tag = "SHIP";
 				Scenes.Add<Rigidbody>(go);
-				Scenes.Add<Collider>(go);
+				Scenes.Add<Collider>(go).radius = 0.5f;
 				var ship = Scenes.Add<SCRIPT_ship>(go);
 				ship.engine_trail_1 = Scenes.Add<TrailRenderer>(Child(go, "engine_trail_1"));
 				ship.engine_thrust_1 = Scenes.Add<ParticleSystem>(Child(go, "engine_thrust_1"));
@@ -125,7 +125,7 @@ public class Prefabs
 			{
 				go.tag = "STATION";
 				Scenes.Add<Renderer>(go);
-				Scenes.Add<Collider>(go).radius = 3;
+				Scenes.Add<Collider>(go);
 				Scenes.Add<SCRIPT_station>(go);
 			});
 		}

@@ -928,8 +928,20 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 		((SCRIPT_warpgate)gate.GetComponent(typeof(SCRIPT_warpgate))).WARPGATE_dxyz = dxyz;
 	}
 
+	/// <summary>
+	/// Spawns number_of_ships NPC ships of random types within 15 units of the player's ship, the
+	/// way makePirate spawns its squads. SCRIPT_npc_ship reads the pirate tables by SHIP_id.
+	/// </summary>
 	public static void makeNpc(int number_of_ships)
 	{
+		UnityEngine.Vector3 spawn_xyz = GLOBAL_VARS.PLAYER_ship.transform.position;
+		for (int i = 0; i < number_of_ships; i += 1)
+		{
+			int shipType = UnityEngine.Random.Range(0, GLOBAL_VARS.DB_SHIP_npc_prefab_id.length);
+			UnityEngine.GameObject npc = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(npc_shipOBJ[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(GLOBAL_VARS.DB_SHIP_npc_prefab_id[shipType])], new UnityEngine.Vector3(spawn_xyz.x + UnityEngine.Random.Range(-15, 15), spawn_xyz.y + UnityEngine.Random.Range(-15, 15), spawn_xyz.z + UnityEngine.Random.Range(-15, 15)), UnityEngine.Quaternion.identity);
+			((SCRIPT_npc_ship)npc.GetComponent(typeof(SCRIPT_npc_ship))).SHIP_id = shipType;
+			((SCRIPT_npc_ship)npc.GetComponent(typeof(SCRIPT_npc_ship))).SHIP_patrol_rally = spawn_xyz;
+		}
 	}
 
 	/// <summary>

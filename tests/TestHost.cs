@@ -12,17 +12,44 @@ public static class Play
 	public static StringWriter Log;
 
 	/// <summary>A fresh engine with empty saves, in the title scene.</summary>
-	public static void Title()
+	public static void Title(bool keepSaves = false)
 	{
 		Host.Reset();
 		Host.PrefsPath = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".txt");
-		File.Delete(Host.PrefsPath);
+		if (!keepSaves)
+		{
+			File.Delete(Host.PrefsPath);
+		}
 		Log = new StringWriter();
 		Host.Log = Log;
 		UnityEngine.Random.InitState(7);
+		GLOBAL_GUI.fader = false;
+		GLOBAL_GUI.gomode = string.Empty;
 		Scenes.Register();
 		Host.LoadScene("title");
 		Host.RunFrame();
+	}
+
+	/// <summary>New Game, the name, Create, Launch, then frames until the game scene has started.</summary>
+	public static void NewGame(string name = "Ann")
+	{
+		Title();
+		Click("New Game");
+		Type(name);
+		Click("Create");
+		Click("Launch");
+		Until(() => Host.LevelName == "game", 400);
+		Frames(2);
+	}
+
+	/// <summary>Runs frames until the condition holds; fails after the limit.</summary>
+	public static void Until(Func<bool> condition, int limit)
+	{
+		for (int i = 0; !condition(); i++)
+		{
+			Assert.True(i < limit, "condition not reached in " + limit + " frames\n" + Screen() + "\n" + Log);
+			Host.RunFrame();
+		}
 	}
 
 	public static void Frames(int n)
@@ -45,6 +72,20 @@ public static class Play
 		Host.RunFrame();
 	}
 
+	public static void Key(string key, int frames = 1)
+	{
+		Host.HoldKey(key, frames);
+		Frames(frames);
+	}
+
+	public static void Pick(string name)
+	{
+		GameObject go = Host.FindObject(name);
+		Assert.NotNull(go);
+		Host.SendMessage(go, "OnMouseDown");
+		Host.RunFrame();
+	}
+
 	public static string Screen()
 	{
 		return string.Join("\n", Host.Controls.Select(c => c.ToString()));
@@ -52,6 +93,14 @@ public static class Play
 
 	public static bool Shows(string text)
 	{
-		return Host.Controls.Any(c => c.PlainText.Contains(text));
+		return Host.Controls.Any(c => c.PlainText.Contains(text) || c.tooltip == text);
+	}
+
+	/// <summary>Puts the ship next to the object and targets it, as flying there with the autopilot does.</summary>
+	public static void FlyTo(GameObject target, float distance = 1.5f)
+	{
+		GLOBAL_VARS.PLAYER_ship.transform.position = target.transform.position + new Vector3(0, 0, -distance);
+		Host.SendMessage(target, "OnMouseDown");
+		Frames(2);
 	}
 }

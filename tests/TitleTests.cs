@@ -1,15 +1,20 @@
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class TitleTests
 {
 	// J01
 	[Fact]
-	public void NewGameNameCreateShowsTheIntro()
+	public void NewGameStartsInSystemZeroWithTheHud()
 	{
-		Play.Title();
-		Play.Click("New Game");
-		Play.Type("Ann");
-		Play.Click("Create");
-		Assert.True(Play.Shows("Launch"), Play.Screen());
+		Play.NewGame("Ann");
+		Assert.Equal("game", Host.LevelName);
+		Assert.True(GLOBAL_VARS.PLAYER_ship);
+		Assert.True(Play.Shows("$ 2500"), Play.Screen());
+		Assert.True(Play.Shows(GLOBAL_VARS.PLAYER_map_name));
+		Assert.Equal(0, GLOBAL_VARS.PLAYER_map_id);
+		Assert.Equal("Ann", GLOBAL_VARS.PLAYER_name);
+		Assert.True(Play.Shows("Welcome to Astrox"), Play.Screen());
 	}
 }

@@ -24,7 +24,7 @@ public static class Scenes
 		title.maincam = cam.GetComponent<Camera>();
 		var music = new GameObject("GLOBAL_MUSIC");
 		Add<AudioSource>(music);
-		Add<GLOBAL_MUSIC>(music).song = new[] { new AudioClip("song_0", 120), new AudioClip("song_1", 120), new AudioClip("song_2", 120) };
+		Add<GLOBAL_MUSIC>(music).song = new[] { new AudioClip("song_0", 3), new AudioClip("song_1", 3), new AudioClip("song_2", 3) };
 		Add<KONG_API>(new GameObject("KONG_API"));
 	}
 

@@ -23,6 +23,14 @@ public static class Play
 		Log = new StringWriter();
 		Host.Log = Log;
 		UnityEngine.Random.InitState(7);
+		GENERATOR.number_of_systems = 10;
+		GENERATOR.genopt_game_win = "Destroy";
+		GENERATOR.genopt_game_win_a = 100;
+		GENERATOR.genopt_game_win_b = "Credits";
+		GLOBAL_MUSIC.music_state = GLOBAL_MUSIC.sound_fx_state = true;
+		TITLE_SCREEN.player_name = "enter name";
+		GLOBAL_MUSIC.music_obj = false;
+		KONG_API.isKongregate = false;
 		GLOBAL_GUI.fader = false;
 		GLOBAL_GUI.gomode = string.Empty;
 		Scenes.Register();
@@ -60,9 +68,11 @@ public static class Play
 		}
 	}
 
+	/// <summary>Clicks, then runs one more frame so that the screen shows what the click changed.</summary>
 	public static void Click(string label)
 	{
 		Assert.True(Host.Click(label), "no control: " + label + "\n" + Screen());
+		Host.RunFrame();
 		Host.RunFrame();
 	}
 

@@ -18,3 +18,108 @@ public class TitleTests
 		Assert.True(Play.Shows("Welcome to Astrox"), Play.Screen());
 	}
 }
+
+public class TitleMenuTests
+{
+	// J02
+	[Fact]
+	public void CustomizeChangesTheGalaxyAndTheObjective()
+	{
+		Play.Title();
+		Play.Click("New Game");
+		Play.Type("Ann");
+		Play.Click("Create");
+		Play.Click("Customize");
+		Play.Click("Number of Systems: 10");
+		Play.Click("Win By: Destroy");
+		Assert.True(Play.Shows("Number of Systems: 15"), Play.Screen() + GENERATOR.number_of_systems);
+		Play.Click("Done");
+		Assert.True(Play.Shows("OBJECTIVE: Earn 100 Credits"), Play.Screen());
+		Play.Click("Launch");
+		Play.Until(() => Host.LevelName == "game", 400);
+		Play.Frames(1);
+		Assert.Equal(15, GENERATOR.MAP_id.length);
+	}
+
+	// J04
+	[Fact]
+	public void DeletingASlotEmptiesIt()
+	{
+		Play.Title();
+		PlayerPrefs.SetString("main_data_2", "0~Bob~10~0~0:0:0^^^^^");
+		Play.Click("Load Game");
+		Assert.True(Play.Shows("Bob"));
+		Host.Click("close_btn");
+		Host.RunFrame();
+		Play.Frames(1);
+		Assert.False(Play.Shows("Bob"), Play.Screen());
+		Assert.Equal("", PlayerPrefs.GetString("main_data_2"));
+	}
+
+	// J05
+	[Fact]
+	public void MusicButtonMutesMusicAndSound()
+	{
+		Play.Title();
+		Play.Click("music_btn_on");
+		Play.Frames(1);
+		Assert.True(Play.Shows("music_btn_off"));
+		Assert.False(GLOBAL_MUSIC.music_state);
+		Assert.False(GLOBAL_MUSIC.sound_fx_state);
+		Assert.False(Host.FindObject("GLOBAL_MUSIC").GetComponent<AudioSource>().isPlaying);
+	}
+
+	// J06
+	[Fact]
+	public void CreditsShowAndGoBack()
+	{
+		Play.Title();
+		Play.Click("Credits");
+		Play.Frames(1);
+		Assert.True(Play.Shows("Credits:"), Play.Screen());
+		Play.Click("back_btn");
+		Play.Frames(1);
+		Assert.True(Play.Shows("New Game"));
+	}
+
+	// J07
+	[Fact]
+	public void ExitQuits()
+	{
+		Play.Title();
+		Play.Click("Exit");
+		Assert.True(Host.quitRequested);
+	}
+
+	// J08
+	[Fact]
+	public void JukeboxPlaysTheNextSongWhenOneEnds()
+	{
+		Play.Title();
+		AudioSource music = Host.FindObject("GLOBAL_MUSIC").GetComponent<AudioSource>();
+		string first = music.clip.name;
+		Assert.True(music.isPlaying);
+		Play.Frames(160);
+		Assert.NotEqual(first, music.clip.name);
+		Assert.True(music.isPlaying);
+	}
+
+	// J09
+	[Fact]
+	public void PortalSignInFillsTheNameAndMedalsAreSubmitted()
+	{
+		Play.Title();
+		Assert.Contains("external: if(typeof(kongregateUnitySupport)", Play.Log.ToString());
+		Host.FindObject("KONG_API").GetComponent<KONG_API>().OnKongregateAPILoaded("12|Kim|tok");
+		Play.Click("New Game");
+		Play.Frames(1);
+		Assert.True(Play.Shows("Kim"), Play.Screen());
+		Play.Click("Create");
+		Play.Click("Launch");
+		Play.Until(() => Host.LevelName == "game", 400);
+		Play.Frames(1);
+		GLOBAL_VARS.STATS_Total_rocks_mined = 1;
+		Play.Frames(2);
+		Assert.Contains("external: kongregate.stats.submit(ACHIEVEMENT_1_first_rock_mined, 1)", Play.Log.ToString());
+	}
+}

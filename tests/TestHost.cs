@@ -30,6 +30,8 @@ public static class Play
 		GLOBAL_MUSIC.music_state = GLOBAL_MUSIC.sound_fx_state = true;
 		TITLE_SCREEN.player_name = "enter name";
 		GLOBAL_MUSIC.music_obj = false;
+		SCRIPT_camera.distance = 2.5f;
+		SCRIPT_camera.distance_set = 10f;
 		KONG_API.isKongregate = false;
 		GLOBAL_GUI.fader = false;
 		GLOBAL_GUI.gomode = string.Empty;

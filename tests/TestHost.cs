@@ -116,3 +116,34 @@ public static class Play
 		Frames(2);
 	}
 }
+
+/// <summary>Preconditions the way the market leaves them.</summary>
+public static class Give
+{
+	/// <summary>A catalogue module in the fourteen MODULE lists, as the market's BUY pushes it.</summary>
+	public static void Module(int id, bool installed)
+	{
+		GLOBAL_VARS.MODULE_id.Push(id);
+		GLOBAL_VARS.MODULE_type.Push(GLOBAL_VARS.DB_MODULE_type[id]);
+		GLOBAL_VARS.MODULE_class.Push(GLOBAL_VARS.DB_MODULE_class[id]);
+		GLOBAL_VARS.MODULE_name.Push(GLOBAL_VARS.DB_MODULE_name[id]);
+		GLOBAL_VARS.MODULE_sprite.Push(GLOBAL_VARS.DB_MODULE_sprite[id]);
+		GLOBAL_VARS.MODULE_installed.Push(installed);
+		GLOBAL_VARS.MODULE_state.Push(false);
+		GLOBAL_VARS.MODULE_prefab_is_live.Push(false);
+		GLOBAL_VARS.MODULE_energy_use.Push(GLOBAL_VARS.DB_MODULE_energy_use[id]);
+		GLOBAL_VARS.MODULE_strength.Push(GLOBAL_VARS.DB_MODULE_strength[id]);
+		GLOBAL_VARS.MODULE_special.Push(GLOBAL_VARS.DB_MODULE_special[id]);
+		GLOBAL_VARS.MODULE_price.Push(GLOBAL_VARS.DB_MODULE_price[id]);
+		GLOBAL_VARS.MODULE_desc.Push(GLOBAL_VARS.DB_MODULE_desc[id]);
+		GLOBAL_VARS.MODULE_charge.Push(0f);
+	}
+
+	/// <summary>Units of a catalogue item in the hold, as the market sells them.</summary>
+	public static void Cargo(int id, float qty)
+	{
+		bool good = Equals(GLOBAL_VARS.DB_MODULE_type[id], "Trade Good");
+		GLOBAL_VARS.getCargoItem(good ? "Cargo" : (string)GLOBAL_VARS.DB_MODULE_type[id], good ? "Trade Good" : "Utility", (string)GLOBAL_VARS.DB_MODULE_name[id],
+			System.Convert.ToSingle(GLOBAL_VARS.DB_MODULE_price[id]), qty, (string)GLOBAL_VARS.DB_MODULE_desc[id], System.Convert.ToInt32(GLOBAL_VARS.DB_MODULE_sprite[id]));
+	}
+}

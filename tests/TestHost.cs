@@ -33,7 +33,9 @@ public static class Play
 		SCRIPT_camera.distance = 2.5f;
 		SCRIPT_camera.distance_set = 10f;
 		KONG_API.isKongregate = false;
-		GLOBAL_GUI.fader = false;
+		GLOBAL_GUI.closeAllWindows();
+		GLOBAL_GUI.fader = GLOBAL_GUI.faderin = false;
+		GLOBAL_GUI.alphaFadeValue = 0;
 		GLOBAL_GUI.gomode = string.Empty;
 		Scenes.Register();
 		Host.LoadScene("title");
@@ -95,6 +97,32 @@ public static class Play
 		GameObject go = Host.FindObject(name);
 		Assert.NotNull(go);
 		Host.SendMessage(go, "OnMouseDown");
+		Host.RunFrame();
+	}
+
+	/// <summary>Flies to station 0, docks and waits for the station menu.</summary>
+	public static void Dock()
+	{
+		FlyTo(Host.FindObject("Station - 0"));
+		Click("dock_btn");
+		Until(() => Host.LevelName == "station", 300);
+		Until(() => !GLOBAL_GUI.faderin, 300);
+	}
+
+	/// <summary>Opens a window by its button and waits for it to slide in.</summary>
+	public static void Open(string button)
+	{
+		Click(button);
+		Frames(20);
+	}
+
+	/// <summary>Clicks the button labelled label on the row that shows rowText.</summary>
+	public static void ClickRow(string rowText, string label)
+	{
+		Host.Control row = Host.Controls.First(c => c.PlainText.Contains(rowText));
+		Host.Control button = Host.Controls.First(c => c.kind == "Button" && c.Matches(label) && c.y > row.y - 30 && c.y < row.y + 60);
+		Host.ClickAt(button.x + button.width / 2, button.y + button.height / 2);
+		Host.RunFrame();
 		Host.RunFrame();
 	}
 

@@ -185,10 +185,14 @@ public class Prefabs
 		{
 			typeof(T).GetField((string)parts[i]).SetValue(raider, parts[i + 1]);
 		}
-		GameObject laserChild = Child(go, "laser");
-		var laser = Scenes.Add<SCRIPT_pirate_laser_0>(laserChild);
-		laser.laser_line = Line(laserChild, 2);
-		laser.sparks = sparks;
+		// The pirate laser reads its SCRIPT_pirate_ship parent, so only pirates carry it.
+		if (typeof(T) == typeof(SCRIPT_pirate_ship))
+		{
+			GameObject laserChild = Child(go, "laser");
+			var laser = Scenes.Add<SCRIPT_pirate_laser_0>(laserChild);
+			laser.laser_line = Line(laserChild, 2);
+			laser.sparks = sparks;
+		}
 	}
 
 	private static void Special(GameObject go)

@@ -74,10 +74,10 @@ public partial class GLOBAL_GUI : MonoBehaviour
 				{
 					GLOBAL_GUI.credits_sound.Play();
 				}
-				// completeJob runs inside the loop while the job arrays are still being read by
-				// index, so later rows in this same pass see the arrays as completeJob leaves
-				// them.
+				// completeJob removes this row from the job arrays the loop is reading by index,
+				// so the pass stops here; the list is drawn again on the next pass.
 				GLOBAL_VARS.completeJob(num5, GLOBAL_VARS.JOB_type[num5]);
+				break;
 			}
 			num2++;
 			// A job counts as local when its JOB_value_3 equals the docked station's name; this is

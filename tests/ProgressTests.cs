@@ -126,5 +126,6 @@ public class ProgressTests
 		Assert.True(Vector3.Distance(npc.transform.position, GLOBAL_VARS.PLAYER_ship.transform.position) < 30);
 		Assert.Equal((string)GLOBAL_VARS.DB_SHIP_pirate_name[npc.SHIP_id], npc.SHIP_name);
 		Assert.True(npc.SHIP_speed_max > 0);
+		Assert.DoesNotContain("exception:", Play.Log.ToString());
 	}
 }

@@ -179,5 +179,6 @@ public class StationTests
 		Assert.Equal(0, GLOBAL_VARS.JOB_name.length);
 		Assert.Equal(1f, GLOBAL_VARS.CARGO_qty[0]);
 		Assert.Equal(1, GLOBAL_VARS.STATS_Total_jobs_completed);
+		Assert.DoesNotContain("exception:", Play.Log.ToString());
 	}
 }

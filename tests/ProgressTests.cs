@@ -55,12 +55,7 @@ public class ProgressTests
 		Play.Title();
 		GENERATOR.genopt_game_win = "Earn";
 		GENERATOR.genopt_game_win_a = 300;
-		Play.Click("New Game");
-		Play.Type("Ann");
-		Play.Click("Create");
-		Play.Click("Launch");
-		Play.Until(() => Host.LevelName == "game", 400);
-		Play.Frames(2);
+		Play.Launch("Ann");
 		GLOBAL_VARS.STATS_Total_credits_earned = 299;
 		Play.Frames(1);
 		Assert.DoesNotContain("Your Debt has been paid!.", GLOBAL_VARS.PU_pop_up_box_title.Cast<object>());

@@ -120,12 +120,7 @@ public class RuleTests
 	{
 		Play.Title();
 		PlayerPrefs.SetString("main_data_1", "0~Bob~10~0~0:0:0^^^^^");
-		Play.Click("New Game");
-		Play.Type("Ann");
-		Play.Click("Create");
-		Play.Click("Launch");
-		Play.Until(() => Host.LevelName == "game", 400);
-		Play.Frames(1);
+		Play.Launch("Ann");
 		Assert.Equal(2, GLOBAL_VARS.PLAYER_save_slot);
 	}
 

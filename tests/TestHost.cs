@@ -42,12 +42,21 @@ public static class Play
 		Host.RunFrame();
 	}
 
-	/// <summary>New Game, the name, Create, Launch, then frames until the game scene has started.</summary>
+	/// <summary>A fresh title screen, then a new game started as in Launch.</summary>
 	public static void NewGame(string name = "Ann")
 	{
 		Title();
+		Launch(name);
+	}
+
+	/// <summary>New Game, the name (none keeps the one shown), Create, Launch, then frames until the game scene has started.</summary>
+	public static void Launch(string name)
+	{
 		Click("New Game");
-		Type(name);
+		if (name != null)
+		{
+			Type(name);
+		}
 		Click("Create");
 		Click("Launch");
 		Until(() => Host.LevelName == "game", 400);

@@ -32,7 +32,7 @@ public class TitleMenuTests
 		Play.Click("Customize");
 		Play.Click("Number of Systems: 10");
 		Play.Click("Win By: Destroy");
-		Assert.True(Play.Shows("Number of Systems: 15"), Play.Screen() + GENERATOR.number_of_systems);
+		Assert.True(Play.Shows("Number of Systems: 15"), Play.Screen());
 		Play.Click("Done");
 		Assert.True(Play.Shows("OBJECTIVE: Earn 100 Credits"), Play.Screen());
 		Play.Click("Launch");
@@ -111,13 +111,8 @@ public class TitleMenuTests
 		Play.Title();
 		Assert.Contains("external: if(typeof(kongregateUnitySupport)", Play.Log.ToString());
 		Host.FindObject("KONG_API").GetComponent<KONG_API>().OnKongregateAPILoaded("12|Kim|tok");
-		Play.Click("New Game");
-		Play.Frames(1);
-		Assert.True(Play.Shows("Kim"), Play.Screen());
-		Play.Click("Create");
-		Play.Click("Launch");
-		Play.Until(() => Host.LevelName == "game", 400);
-		Play.Frames(1);
+		Play.Launch(null);
+		Assert.Equal("Kim", GLOBAL_VARS.PLAYER_name);
 		GLOBAL_VARS.STATS_Total_rocks_mined = 1;
 		Play.Frames(2);
 		Assert.Contains("external: kongregate.stats.submit(ACHIEVEMENT_1_first_rock_mined, 1)", Play.Log.ToString());

@@ -54,7 +54,7 @@ namespace UnityScript.Lang
 		}
 
 		// Enumerates a snapshot, so a for-in loop survives changes made inside its body.
-		public IEnumerator GetEnumerator()
+		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return items.ToArray().GetEnumerator();
 		}

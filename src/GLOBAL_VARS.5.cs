@@ -174,7 +174,6 @@ public static void getCargoItem(string cargoClass, string cargoType, string name
 		var isGood = object.Equals(DB_MODULE_type[id], "Trade Good");
 		getCargoItem(isGood ? "Cargo" : "Utility", isGood ? "Trade Good" : "Utility", (string)DB_MODULE_name[id], Convert.ToSingle(DB_MODULE_price[id]), 1,
 			(string)DB_MODULE_desc[id], Convert.ToInt32(DB_MODULE_sprite[id]));
-		SHIP_status = "You collected 1 " + DB_MODULE_name[id] + ".";
 		return;
 		}
 	var row = cargoRow(name);
@@ -254,7 +253,6 @@ public static void useUtility(int cargoIndex)
 	if (name.Contains("Fuel")) SHIP_fuel = Mathf.Clamp(SHIP_fuel + amount, 0, SHIP_fuel_max);
 	if (name.Contains("Shield")) SHIP_shield = Mathf.Clamp(SHIP_shield + amount, 0, SHIP_shield_max);
 	if (name.Contains("Repair")) SHIP_hull = Mathf.Clamp(SHIP_hull + amount, 0, SHIP_hull_max);
-	SHIP_status = "You used a " + name + ".";
 	}
 
 
@@ -305,7 +303,6 @@ public static void completeJob(int jobIndex, object jobType)
 	CARGO_qty[row] = Convert.ToSingle(CARGO_qty[row]) - Convert.ToSingle(JOB_value_2[jobIndex]);
 	if (Convert.ToSingle(CARGO_qty[row]) <= 0) removeCargoRow(row);
 	updateCargoSpace();
-	SHIP_status = "Job complete: " + JOB_name[jobIndex] + ". You received $" + pay + ".";
 	JOB_name.RemoveAt(jobIndex);
 	JOB_type.RemoveAt(jobIndex);
 	JOB_price.RemoveAt(jobIndex);

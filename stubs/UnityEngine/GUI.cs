@@ -58,10 +58,11 @@ namespace UnityEngine
 		{
 			Rect abs = Absolute(r);
 			var control = new Host.Control { kind = kind, x = abs.x, y = abs.y, width = abs.width, height = abs.height, text = text ?? "", tooltip = tip ?? "" };
-			if (Visible(abs))
+			control.visible = Visible(abs);
+			if (control.visible)
 			{
 				Host.drawing.Add(control);
-				if (!string.IsNullOrEmpty(tip) && abs.Contains(Host.GuiMouse()))
+				if (!string.IsNullOrEmpty(tip) && abs.Contains(Host.mouse))
 				{
 					tooltip = tip;
 				}
@@ -72,7 +73,7 @@ namespace UnityEngine
 		private static bool Clicked(Host.Control control)
 		{
 			Host.PendingClick click = Host.click;
-			if (click == null || click.used || !Host.drawing.Contains(control) || !clips.Peek().Contains(click.point))
+			if (click == null || click.used || !control.visible || !clips.Peek().Contains(click.point))
 			{
 				return false;
 			}

@@ -50,7 +50,7 @@ namespace UnityEngine
 		{
 			public string kind, text, tooltip;
 			public float x, y, width, height;
-			internal bool focused;
+			internal bool focused, visible;
 
 			/// <summary>The text with rich-text tags removed.</summary>
 			public string PlainText
@@ -441,11 +441,6 @@ namespace UnityEngine
 				case "RightArrow": return "right";
 			}
 			return key.ToLowerInvariant();
-		}
-
-		internal static Vector2 GuiMouse()
-		{
-			return mouse;
 		}
 
 		/// <summary>Forgets every object, timer, input and saved value read so far (for tests).</summary>

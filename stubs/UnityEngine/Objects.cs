@@ -141,7 +141,7 @@ namespace UnityEngine
 					{
 						field.SetValue(component, mapped);
 					}
-					else if (value is System.Array array && !(value is Object[]) && field.Name != "components")
+					else if (value is System.Array array && !(value is Object[]))
 					{
 						field.SetValue(component, array.Clone());
 					}

@@ -117,7 +117,7 @@ public class Prefabs
 		}
 		for (int i = 0; i < npcs.Length; i++)
 		{
-			npcs[i] = Host.Prefab("npc_ship_" + i, go => Raider<SCRIPT_npc_ship>(go, "Untagged", bullet, missile, emp, magweb, smallExplosion0, crate, sparks));
+			npcs[i] = Host.Prefab("npc_ship_" + i, go => Raider<SCRIPT_npc_ship>(go, "NPC", bullet, missile, emp, magweb, smallExplosion0, crate, sparks));
 		}
 		for (int i = 0; i < stations.Length; i++)
 		{
@@ -161,8 +161,8 @@ public class Prefabs
 		});
 	}
 
-	// A pirate or NPC ship: the same parts, with SCRIPT_pirate_ship or SCRIPT_npc_ship. NPCs are not
-	// tagged PIRATE: the pirate lists expect SCRIPT_pirate_ship on every PIRATE.
+	// A pirate or NPC ship: the same parts, with SCRIPT_pirate_ship or SCRIPT_npc_ship. NPCs are
+	// tagged NPC, not PIRATE: the pirate lists expect SCRIPT_pirate_ship on every PIRATE.
 	private static void Raider<T>(GameObject go, string tag, GameObject bullet, GameObject missile, GameObject emp, GameObject magweb, GameObject explosion, GameObject crate, GameObject sparks) where T : MonoBehaviour
 	{
 		go.tag = tag;

@@ -366,6 +366,9 @@ public static void wipeAllObjects()
 	allObjects = GameObject.FindGameObjectsWithTag("SPECIAL"); //SPECIAL BACKGROUND (PLANETS/CLOUDS/ECT)
     foreach(var uh in allObjects) Destroy(uh);
 
+	allObjects = GameObject.FindGameObjectsWithTag("NPC");
+    foreach(var ui in allObjects) Destroy(ui);
+
      //WIPE STATIC VARIABLES
 
     PLAYER_name = string.Empty;
@@ -503,6 +506,9 @@ GLOBAL_GUI.gomode = "Load Warp";
 
     allObjects = GameObject.FindGameObjectsWithTag("SPECIAL"); //SPECIAL BACKGROUND (PLANETS/CLOUDS/ECT)
     foreach(var ug in allObjects) Destroy(ug);
+
+	allObjects = GameObject.FindGameObjectsWithTag("NPC");
+    foreach(var uh in allObjects) Destroy(uh);
 
   //WIPE STATIC VARIABLES
 	SHIP_speed = 0;

@@ -121,6 +121,16 @@ public class ProgressTests
 		Assert.True(Vector3.Distance(npc.transform.position, GLOBAL_VARS.PLAYER_ship.transform.position) < 30);
 		Assert.Equal((string)GLOBAL_VARS.DB_SHIP_pirate_name[npc.SHIP_id], npc.SHIP_name);
 		Assert.True(npc.SHIP_speed_max > 0);
+		Play.Key("Escape");
+		Play.Frames(20);
+		Play.Pick("npc_ship");
+		Play.Frames(2);
+		Assert.True(Play.Shows(npc.SHIP_name), Play.Screen());
+		Assert.True(Play.Shows("(NPC)"));
 		Assert.DoesNotContain("exception:", Play.Log.ToString());
+		OpenOptions();
+		Play.Click("Quit Game");
+		Play.Frames(1);
+		Assert.DoesNotContain(Host.Objects, o => o.GetComponent<SCRIPT_npc_ship>() != null);
 	}
 }

@@ -116,6 +116,28 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void NoOfficerPastTheLastSystem()
+	{
+		Play.NewGame("cheater");
+		Play.Key("Escape");
+		Play.Frames(20);
+		Play.Click("Cheats");
+		for (int i = 0; i < GENERATOR.number_of_systems; i++)
+		{
+			Play.Click("Map ++");
+		}
+		foreach (GameObject p in GameObject.FindGameObjectsWithTag("PIRATE"))
+		{
+			Object.Destroy(p);
+		}
+		GLOBAL_VARS.STATS_Total_rocks_mined = 1;
+		Play.Frames(3);
+		Assert.False(GLOBAL_VARS.GAME_boss_on_map);
+		Assert.Equal(1, GLOBAL_VARS.STATS_Total_badges);
+		Assert.DoesNotContain("exception:", Play.Log.ToString());
+	}
+
+	[Fact]
 	public void NewGameTakesTheFirstFreeSlot()
 	{
 		Play.Title();

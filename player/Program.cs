@@ -70,6 +70,13 @@ public static class Program
 				Host.HoldKey(words[0], frames);
 				Frames(frames);
 				break;
+			case "drag":
+				Drag(int.Parse(words[0]), float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4]));
+				break;
+			case "wheel":
+				Host.SetAxis("Mouse ScrollWheel", float.Parse(words[0]));
+				Frames(1);
+				break;
 			case "mouse":
 				Host.SetMouse(float.Parse(words[0]), float.Parse(words[1]));
 				break;
@@ -90,7 +97,7 @@ public static class Program
 				GameObject kong = Host.FindObject("KONG_API");
 				if (kong != null)
 				{
-					kong.GetComponent<KONG_API>().OnKongregateAPILoaded(rest);
+					Host.SendMessage(kong, "OnKongregateAPILoaded", rest);
 				}
 				break;
 			case "screen":
@@ -119,6 +126,26 @@ public static class Program
 		{
 			Console.WriteLine("no object: " + name);
 		}
+	}
+
+	private const int DragSteps = 10;
+
+	// The button goes down at the start, the mouse moves to the end in even steps, each frame's
+	// movement on Unity's mouse axes (0.1 a pixel, y up), then the button comes up at the end.
+	private static void Drag(int button, float x1, float y1, float x2, float y2)
+	{
+		Host.SetMouse(x1, y1);
+		Host.SetButton(button, true);
+		Frames(1);
+		for (int i = 1; i <= DragSteps; i++)
+		{
+			Host.SetMouse(x1 + (x2 - x1) * i / DragSteps, y1 + (y2 - y1) * i / DragSteps);
+			Host.SetAxis("Mouse X", (x2 - x1) / DragSteps * 0.1f);
+			Host.SetAxis("Mouse Y", (y1 - y2) / DragSteps * 0.1f);
+			Frames(1);
+		}
+		Host.SetButton(button, false);
+		Frames(1);
 	}
 
 	private static void Frames(int n)

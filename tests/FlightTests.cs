@@ -49,6 +49,13 @@ public class FlightTests
 		Play.Click("zoom_out_btn");
 		Play.Frames(40);
 		Assert.True(SCRIPT_camera.distance > zoom + 500);
+		zoom = SCRIPT_camera.distance;
+		Program.Run("wheel -0.1");
+		Play.Frames(40);
+		Assert.True(SCRIPT_camera.distance > zoom + 10);
+		float yaw = Camera.main.transform.eulerAngles.y;
+		Program.Run("drag 1 600 200 800 200");
+		Assert.NotEqual(yaw, Camera.main.transform.eulerAngles.y, 1);
 	}
 
 	// J13
@@ -79,8 +86,11 @@ public class FlightTests
 	public void TargetListSelectsAndUnlocks()
 	{
 		Play.NewGame();
-		Play.Click("target_btn_1");
 		string name = (string)GLOBAL_VARS.DB_STATION_name[0];
+		Program.Run("drag 0 0 0 1280 720");
+		Assert.Contains(GLOBAL_VARS.ALL_TARGETS_name.Cast<object>(), n => ((string)n).StartsWith(name + ",Station"));
+		GLOBAL_VARS.ALL_TARGETS_name.Clear();
+		Play.Click("target_btn_1");
 		Assert.Contains(GLOBAL_VARS.ALL_TARGETS_name.Cast<object>(), n => ((string)n).StartsWith(name + ",Station"));
 		Play.Click(name);
 		Assert.Equal(name, GLOBAL_VARS.TARGET_name);

@@ -84,20 +84,30 @@ public class StationTests
 		Play.NewGame();
 		Play.Dock();
 		Play.Open("MARKET");
+		int eighth = int.Parse(((string)GLOBAL_VARS.DB_STATION_market[0]).Split(',')[7]);
+		string item = (string)GLOBAL_VARS.DB_MODULE_name[eighth];
+		Assert.False(Play.Shows(item));
+		Host.SetMouse(600, 300);
+		Program.Run("wheel -0.2");
+		Play.ClickRow(item, "BUY");
+		Play.Type("1");
+		Play.Click("BUY");
+		Assert.NotEqual(0, GLOBAL_VARS.hasModule(eighth));
 		Play.Click("Trade\nGoods");
 		string good = (string)GLOBAL_VARS.DB_MODULE_name[54];
 		float price = System.Convert.ToSingle(GLOBAL_VARS.DB_MODULE_price[54]);
+		float credits = GLOBAL_VARS.PLAYER_credits;
 		Play.ClickRow(good, "BUY");
 		Play.Type("3");
 		Play.Click("BUY");
 		Assert.Equal(3f, GLOBAL_VARS.hasCargo(54));
-		Assert.Equal(2500 - 3 * price, GLOBAL_VARS.PLAYER_credits);
+		Assert.Equal(credits - 3 * price, GLOBAL_VARS.PLAYER_credits);
 		Play.Click("CANCEL");
 		Play.ClickRow(good, "SELL");
 		Play.Type("2");
 		Play.Click("SELL");
 		Assert.Equal(1f, GLOBAL_VARS.hasCargo(54));
-		Assert.Equal(2500 - price, GLOBAL_VARS.PLAYER_credits);
+		Assert.Equal(credits - price, GLOBAL_VARS.PLAYER_credits);
 	}
 
 	// J31

@@ -110,7 +110,9 @@ public class TitleMenuTests
 	{
 		Play.Title();
 		Assert.Contains("external: if(typeof(kongregateUnitySupport)", Play.Log.ToString());
-		Host.FindObject("KONG_API").GetComponent<KONG_API>().OnKongregateAPILoaded("12|Kim|tok");
+		Assert.True(Program.Run("portal Kara"));
+		Assert.Contains("exception: FormatException", Play.Log.ToString());
+		Program.Run("portal 12|Kim|tok");
 		Play.Launch(null);
 		Assert.Equal("Kim", GLOBAL_VARS.PLAYER_name);
 		GLOBAL_VARS.STATS_Total_rocks_mined = 1;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): immediate-mode GUI. Every control drawn is recorded
 // with its absolute rectangle and text (or texture name or tooltip) for the host to show and click;
-// a pending click makes the Button under it return true; typed text goes to one text field.
+// a pending click makes the Button under it return true; typed text goes to one text field; the
+// mouse wheel scrolls the scroll view under the mouse.
 using System;
 using System.Collections.Generic;
 
@@ -173,6 +174,14 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
 			Rect abs = Absolute(position);
+			float wheel = Input.GetAxis("Mouse ScrollWheel");
+			if (wheel != 0 && abs.Contains(Host.mouse) && clips.Peek().Contains(Host.mouse))
+			{
+				// The wheel over the view scrolls it, 60 px a notch (0.1 of the axis).
+				scrollPosition.y -= wheel * 600;
+			}
+			// As in Unity, the position never passes the content.
+			scrollPosition.y = Math.Max(0, Math.Min(scrollPosition.y, viewRect.height - position.height));
 			offsets.Push(new Vector2(abs.x - scrollPosition.x, abs.y - scrollPosition.y));
 			clips.Push(abs);
 			return scrollPosition;

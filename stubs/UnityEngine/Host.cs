@@ -330,14 +330,14 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Sends a message such as OnMouseDown to every script on the object.</summary>
-		public static void SendMessage(GameObject go, string message)
+		/// <summary>Sends a message such as OnMouseDown, with its argument if any, to every script on the object.</summary>
+		public static void SendMessage(GameObject go, string message, object argument = null)
 		{
 			foreach (Component c in go.components.ToArray())
 			{
 				if (c is MonoBehaviour mb && !mb.IsDestroyed)
 				{
-					Call(mb, message);
+					Call(mb, message, argument);
 				}
 			}
 		}
@@ -362,6 +362,12 @@ namespace UnityEngine
 		public static void SetAxis(string name, float value)
 		{
 			axes[name] = value;
+		}
+
+		/// <summary>Presses (down) or releases (up) a mouse button at the mouse position in the next frame.</summary>
+		public static void SetButton(int button, bool down)
+		{
+			(down ? mouseDown : mouseUp)[button] = true;
 		}
 
 		/// <summary>Presses the left button at a screen point for the next frame, releasing it the frame after.</summary>

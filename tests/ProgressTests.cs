@@ -15,8 +15,8 @@ public class ProgressTests
 	public void TutorialTypesOutAndContinues()
 	{
 		Play.NewGame();
-		Assert.True(Play.Shows("Orientation Officer - Welcome to Astrox"));
 		GLOBAL_PLOT plot = Host.FindObject("GLOBAL_PLOT").GetComponent<GLOBAL_PLOT>();
+		Assert.True(Play.Shows((string)plot.DB_PLOT_name[1]));
 		int next = (int)plot.DB_PLOT_btn_go[1];
 		Host.ClickAt(640, 100);
 		Play.Frames(2);

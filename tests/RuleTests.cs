@@ -173,12 +173,13 @@ public class RuleTests
 		Play.NewGame();
 		GLOBAL_VARS.getCargoItem("Cargo", "Trade Good", "Water", 1, 10, "", 0);
 		GLOBAL_VARS.SHIP_docked = true;
-		GLOBAL_VARS.SHIP_docked_with_name = "Astrox Station";
-		Assert.True(GLOBAL_VARS.isJobComplete("Trade", "Water", 10, "Astrox Station"));
-		Assert.False(GLOBAL_VARS.isJobComplete("Trade", "Water", 11, "Astrox Station"));
+		string home = (string)GLOBAL_VARS.DB_STATION_name[0];
+		GLOBAL_VARS.SHIP_docked_with_name = home;
+		Assert.True(GLOBAL_VARS.isJobComplete("Trade", "Water", 10, home));
+		Assert.False(GLOBAL_VARS.isJobComplete("Trade", "Water", 11, home));
 		Assert.False(GLOBAL_VARS.isJobComplete("Trade", "Water", 10, "Other Station"));
 		GLOBAL_VARS.SHIP_docked = false;
-		Assert.False(GLOBAL_VARS.isJobComplete("Trade", "Water", 10, "Astrox Station"));
+		Assert.False(GLOBAL_VARS.isJobComplete("Trade", "Water", 10, home));
 	}
 
 	[Fact]

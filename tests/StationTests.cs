@@ -26,7 +26,7 @@ public class StationTests
 	{
 		Play.NewGame();
 		Play.Dock();
-		Assert.True(Play.Shows("Astrox Station"));
+		Assert.True(Play.Shows((string)GLOBAL_VARS.DB_STATION_name[0]));
 		Assert.True(Play.Shows("UNDOCK"));
 		Assert.True(GLOBAL_VARS.SHIP_docked);
 		Assert.Contains("~Ann~2500~", PlayerPrefs.GetString("main_data_1"));
@@ -181,7 +181,7 @@ public class StationTests
 		int amount = System.Convert.ToInt32(GLOBAL_VARS.JOB_value_2[0]);
 		int pay = System.Convert.ToInt32(GLOBAL_VARS.JOB_price[0]);
 		GLOBAL_VARS.getCargoItem("Cargo", "Trade Good", (string)GLOBAL_VARS.JOB_value_1[0], 1, amount + 1, "", 0);
-		GLOBAL_VARS.JOB_value_3[0] = "Astrox Station";
+		GLOBAL_VARS.JOB_value_3[0] = GLOBAL_VARS.DB_STATION_name[0];
 		Play.Dock();
 		Play.Open("JOBS");
 		Play.Click("COMPLETE");

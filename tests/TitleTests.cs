@@ -15,7 +15,7 @@ public class TitleTests
 		Assert.True(Play.Shows(GLOBAL_VARS.PLAYER_map_name));
 		Assert.Equal(0, GLOBAL_VARS.PLAYER_map_id);
 		Assert.Equal("Ann", GLOBAL_VARS.PLAYER_name);
-		Assert.True(Play.Shows("Welcome to Astrox"), Play.Screen());
+		Assert.True(Play.Shows("Welcome to " + ((string)GLOBAL_VARS.DB_STATION_name[0]).Split(' ')[0]), Play.Screen());
 	}
 }
 

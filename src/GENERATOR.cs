@@ -545,14 +545,14 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 					int gateRoll = UnityEngine.Random.Range(0, 2);
 					if (gateRoll == 1)
 					{
-						// The target is drawn from 0..n-2 (max exclusive). A self-link is
-						// re-rolled once.
+						// The target is drawn from the n-1 other systems: a roll at or past i
+						// moves up by one, so no gate leads back into its own system.
 						targetSystem = UnityEngine.Random.Range(0, number_of_systems - 1);
 						gatePosition = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Random.Range(-300, 300), ":"), UnityEngine.Random.Range(40, 100)), ":"), UnityEngine.Random.Range(-300, 300));
 						targetGatePosition = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(UnityEngine.Random.Range(-300, 300), ":"), UnityEngine.Random.Range(40, 100)), ":"), UnityEngine.Random.Range(-300, 300));
-						if (targetSystem == i)
+						if (targetSystem >= i)
 						{
-							targetSystem = UnityEngine.Random.Range(0, number_of_systems - 1);
+							targetSystem += 1;
 						}
 						// Strings are truthy when non-empty, so the comma is added only between
 						// records.
@@ -704,6 +704,12 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 		while (pirateEnumerator.MoveNext())
 		{
 			object group = pirateEnumerator.Current;
+			// A system that got no gate link has an empty pirate string, which splits into one
+			// empty record.
+			if (string.IsNullOrEmpty((string)group))
+			{
+				continue;
+			}
 			object groupParts = UnityScript.Lang.UnityRuntimeServices.Invoke(group, "Split", new object[1] { ((string)":")[0] }, typeof(UnityEngine.MonoBehaviour));
 			object shipCount = UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[1] { Boo.Lang.Runtime.RuntimeServices.GetSlice(groupParts, string.Empty, new object[1] { 0 }) }, typeof(UnityEngine.MonoBehaviour));
 			object maxType = UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[1] { Boo.Lang.Runtime.RuntimeServices.GetSlice(groupParts, string.Empty, new object[1] { 1 }) }, typeof(UnityEngine.MonoBehaviour));
@@ -736,6 +742,10 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 		while (gateEnumerator.MoveNext())
 		{
 			object gate = gateEnumerator.Current;
+			if (string.IsNullOrEmpty((string)gate))
+			{
+				continue;
+			}
 			object gateParts = UnityScript.Lang.UnityRuntimeServices.Invoke(gate, "Split", new object[1] { ((string)":")[0] }, typeof(UnityEngine.MonoBehaviour));
 			object gateId = UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[1] { Boo.Lang.Runtime.RuntimeServices.GetSlice(gateParts, string.Empty, new object[1] { 0 }) }, typeof(UnityEngine.MonoBehaviour));
 			object targetMapId = UnityScript.Lang.UnityRuntimeServices.Invoke(typeof(UnityScript.Lang.UnityBuiltins), "parseInt", new object[1] { Boo.Lang.Runtime.RuntimeServices.GetSlice(gateParts, string.Empty, new object[1] { 1 }) }, typeof(UnityEngine.MonoBehaviour));
@@ -1035,8 +1045,8 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 			GLOBAL_VARS.JOB_value_3.RemoveAt(0);
 		}
 		UnityScript.Lang.Array stationIds = new UnityScript.Lang.Array();
-		// Max is exclusive, so the last system is never picked for a job.
-		systemId = UnityEngine.Random.Range(0, number_of_systems - 1);
+		// Max is exclusive, so any system up to the last can be picked for a job.
+		systemId = UnityEngine.Random.Range(0, number_of_systems);
 		object stationList = UnityScript.Lang.UnityRuntimeServices.Invoke(MAP_stations[systemId], "Split", new object[1]
 		{
 			((string)",")[0]
@@ -1353,14 +1363,14 @@ public class GENERATOR : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Formats seconds as hh:mm:ss, e.g. 3725.4 → "01:02:05". Seconds are rounded by the "00"
-	/// format, not truncated.
+	/// Formats seconds as hh:mm:ss, e.g. 3725.7 → "01:02:05". Seconds are truncated, not rounded
+	/// by the "00" format.
 	/// </summary>
 	public static string getTimeStr(float t)
 	{
 		int hours = (int)(t / 3600f);
 		int minutes = (int)(t % 3600f / 60f);
-		float seconds = t % 60f;
+		int seconds = (int)(t % 60f);
 		return Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(hours.ToString("00"), ":"), minutes.ToString("00")), ":"), seconds.ToString("00"));
 	}
 

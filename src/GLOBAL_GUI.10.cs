@@ -239,11 +239,11 @@ public partial class GLOBAL_GUI : MonoBehaviour
 
 	public virtual string getTimeString(float t)
 	{
-		// Splits seconds into h:m:s. For example, 3725.7 gives 01:02:06, because the seconds part
-		// is formatted with rounding rather than truncation. Hours are not wrapped at 24.
+		// Splits seconds into h:m:s. For example, 3725.7 gives 01:02:05, because the seconds part
+		// is truncated like the minutes. Hours are not wrapped at 24.
 		int hours = (int)(t / 3600f);
 		int minutes = (int)(t % 3600f / 60f);
-		float seconds = t % 60f;
+		int seconds = (int)(t % 60f);
 		return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(hours.ToString("00"), ":"), minutes.ToString("00")), ":"), seconds.ToString("00"));
 	}
 

@@ -470,12 +470,12 @@ public partial class GLOBAL_GUI : MonoBehaviour
 			{
 				GLOBAL_VARS.ALL_TARGETS.Clear();
 				GLOBAL_VARS.ALL_TARGETS_name.Clear();
+				GLOBAL_VARS.TARGET_auto_target = false;
 			}
 			mouseover = new Rect(screen_width - 45, 165, 30, 30);
 			if (mouseover.Contains(new Vector2(Input.mousePosition.x, (Screen.height - Input.mousePosition.y))))
 			{
 				mouseover_text = "Clear All Targets";
-				GLOBAL_VARS.TARGET_auto_target = false;
 			}
 			// The target list and the auto-targeting toggle exist only while the list holds
 			// entries. ALL_TARGETS and ALL_TARGETS_name are parallel lists and are always cleared

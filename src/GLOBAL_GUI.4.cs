@@ -23,7 +23,7 @@ public partial class GLOBAL_GUI: MonoBehaviour
 		numStyle.fontSize = 14;
 
 		GUIStyle numStyle2 = new GUIStyle(GUI.skin.label);
-		numStyle.fontSize = 13;
+		numStyle2.fontSize = 13;
 
 		int i;
 		int j;

@@ -27,7 +27,7 @@ public partial class GLOBAL_GUI : MonoBehaviour {
 		GUIStyle  d_text_00 = new GUIStyle( GUI.skin.label );
 			d_text_00.fontSize = 10;
 		GUIStyle  d_text_00_RIGHT = new GUIStyle( GUI.skin.label );
-			d_text_00.fontSize = 10;
+			d_text_00_RIGHT.fontSize = 10;
 			d_text_00_RIGHT.alignment = TextAnchor.MiddleCenter;
 		var that_item_number = -1;
 		

@@ -528,7 +528,7 @@ public partial class GLOBAL_GUI : MonoBehaviour
 				sell_mode = false;
 			}
 			// SELL is refused when the requested quantity is more than the number owned.
-			if( GUI.Button(new Rect(640,440,200,40), "<color='#66FF99ff'>SELL</color>") && !(UnityBuiltins.parseInt(number_to_sell) > number_owned) )
+			if( GUI.Button(new Rect(640,440,200,40), "<color='#66FF99ff'>SELL</color>") && !(UnityBuiltins.parseFloat(number_to_sell) > number_owned) )
 			{
 				// The credits sound plays on any accepted click, before the cargo check below.
 				if (GLOBAL_MUSIC.sound_fx_state == true){credits_sound.Play();}
@@ -536,10 +536,10 @@ public partial class GLOBAL_GUI : MonoBehaviour
 				{
 					// Cargo is checked again before crediting. Credits are only added when the
 					// hold actually has that many units.
-					if( !(GLOBAL_VARS.hasCargo(module_id) < UnityBuiltins.parseInt(number_to_sell)) )
+					if( !(GLOBAL_VARS.hasCargo(module_id) < UnityBuiltins.parseFloat(number_to_sell)) )
 					{
 						GLOBAL_VARS.PLAYER_credits += total_price;
-						GLOBAL_VARS.reduceCargo( module_id, "Module", UnityBuiltins.parseInt(number_to_sell) );
+						GLOBAL_VARS.reduceCargo( module_id, "Module", UnityBuiltins.parseFloat(number_to_sell) );
 					}
 					// The panel closes once the last unit of this item has left the hold.
 					if( GLOBAL_VARS.hasCargo(module_id) == 0 ) sell_mode = false;

@@ -143,7 +143,7 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 				if (GUI.Button (new Rect (10, shipsinslot * 105, 520, 105), new GUIContent(string.Empty, tooltip))) 
 				{
 				}
-				GUI.color = new Color(1, 1, 1, 1);
+				GUI.color = guiColor;
 				
 			}
 			
@@ -157,9 +157,10 @@ public partial class GLOBAL_GUI : MonoBehaviour{
 			GUI.DrawTexture(new Rect(310, 40, 600, 464), ship_buysell_box);
 			
 			
-			// This price is not truncated, so the final credit check and the deduction use the
-			// fractional value even though the label shows the truncated one.
+			// Truncated as in the list, so the final credit check and the deduction use the
+			// price the label shows.
 			price = System.Convert.ToSingle(GLOBAL_VARS.DB_SHIP_price[new_id])* System.Convert.ToSingle(GLOBAL_VARS.DB_STATION_price_modifier[GLOBAL_VARS.SHIP_docked_with_id]); 
+			price = (int)(price);
 			
 			
 			GUI.DrawTexture(new Rect(323, 54, 100, 100),sprites[System.Convert.ToInt32(GLOBAL_VARS.DB_SHIP_sprite[new_id])]);

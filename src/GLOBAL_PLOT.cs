@@ -119,6 +119,11 @@ public class GLOBAL_PLOT : UnityEngine.MonoBehaviour
                     GLOBAL_VARS.PLAYER_plot_objective = "A) Earn " + GENERATOR.genopt_game_win_a + " " + GENERATOR.genopt_game_win_b + ".";
             }
         }
+        if(GLOBAL_VARS.PLAYER_plot == 46)//good luck popup
+        {
+            GLOBAL_VARS.PLAYER_plot_if = 7;
+            popbox_state = true;
+        }
     }
 
     public virtual void OnGUI()

@@ -74,7 +74,8 @@ static void updateCargoSpace()
 
 /// <summary>
 /// The catalogue id of owned module i: the first DB module with the same sprite, as loadGame
-/// rebuilds MODULE_id (which is never cleared, so it can't be indexed with the other lists).
+/// rebuilds MODULE_id (which misses a module whose sprite matches none, so it can't be indexed
+/// with the other lists).
 /// </summary>
 static int catalogueId(int i)
 	{
@@ -193,7 +194,7 @@ public static void getCargoItem(string cargoClass, string cargoType, string name
 
 
 //takes amount units of a catalogue item out of the hold; an emptied row goes from all seven lists
-public static void reduceCargo(int id, string kind, int amount)
+public static void reduceCargo(int id, string kind, float amount)
 	{
 	var row = cargoRow(DB_MODULE_name[id]);
 	if (row < 0) return;

@@ -393,6 +393,7 @@ public static void wipeAllObjects()
 	TARGET_gui_position = Vector3.zero;
 	TARGET_orbit_speed = 0;
 
+	MODULE_id.Clear();
 	MODULE_type.Clear();
 	MODULE_class.Clear();
    	MODULE_name.Clear();

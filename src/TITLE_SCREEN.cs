@@ -66,7 +66,7 @@ public class TITLE_SCREEN : MonoBehaviour
 		
 		// The title art is drawn first so that the panels and buttons drawn later in this pass sit
 		// on top of it.
-		if(gomode != "Intro" && gomode != "New Game")
+		if(gomode != "Intro 1" && gomode != "Intro 2" && gomode != "New Game")
 		{
 			GUI.DrawTexture(new Rect(0, Screen.height/2-70,1920,307), banner);	
 			GUI.DrawTexture(new Rect(Screen.width/2-269, Screen.height/2-200,538,106), logo);
@@ -550,6 +550,8 @@ public class TITLE_SCREEN : MonoBehaviour
 				// they are replaced.
 				GLOBAL_VARS.wipeAllObjects();		
 				Application.LoadLevel("game");
+				// Cleared so that the other GUI events of this frame don't load it again.
+				gomode = string.Empty;
 			}
 				
 			if(gomode == "Load Game")
@@ -565,6 +567,7 @@ public class TITLE_SCREEN : MonoBehaviour
 				
 				GLOBAL_VARS.wipeAllObjects();		
 				Application.LoadLevel("game");
+				gomode = string.Empty;
 			}
 		}
 	}
@@ -714,7 +717,7 @@ public class TITLE_SCREEN : MonoBehaviour
 		// so the result is "01:02:05".
 		int minutes = (int) (t / 3600);
 		int seconds = (int) (t % 3600 / 60);
-		float fraction = (t % 60);
+		int fraction = (int) (t % 60);
 		return minutes.ToString("00") + ":" + seconds.ToString("00") + ":" + fraction.ToString("00");
 	}
 	

@@ -25,6 +25,14 @@ public class ProgressTests
 		Assert.True(Play.Shows((string)plot.DB_PLOT_name[next]), Play.Screen());
 		Play.Click("close_btn");
 		Assert.False(GLOBAL_VARS.PLAYER_tutorial);
+		GLOBAL_VARS.PLAYER_tutorial = GLOBAL_PLOT.popbox_state = true;
+		GLOBAL_VARS.PLAYER_plot = 45;
+		GLOBAL_VARS.PLAYER_plot_if = 6;
+		Play.Frames(1);
+		Host.ClickAt(640, 100);
+		Play.Frames(2);
+		Play.Click("Continue");
+		Assert.True(Play.Shows((string)plot.DB_PLOT_name[46]), Play.Screen());
 	}
 
 	// J38 J39

@@ -33,6 +33,7 @@ public class SaveTests
 		Assert.Equal(1, GLOBAL_VARS.PLAYER_save_slot);
 		Assert.Equal(new Vector3(1.5f, -2, 300).ToString(), GLOBAL_VARS.PLAYER_ship.transform.position.ToString());
 		Assert.Equal("Basic Miner B12", GLOBAL_VARS.MODULE_name[0]);
+		Assert.Equal(1, GLOBAL_VARS.MODULE_id.length);
 		Assert.True((bool)GLOBAL_VARS.MODULE_installed[0]);
 		Assert.Equal("Water", GLOBAL_VARS.CARGO_name[0]);
 		Assert.Equal(3f, GLOBAL_VARS.CARGO_qty[0]);

@@ -20,6 +20,26 @@ public class StationTests
 		Assert.Equal(GLOBAL_VARS.PLAYER_warpgate_dxyz.ToString(), GLOBAL_VARS.PLAYER_ship.transform.position.ToString());
 	}
 
+	[Fact]
+	public void RandomGatesLeaveNoSystemThatFailsToLoad()
+	{
+		Play.Title();
+		GENERATOR.genopt_map_gates = "Random";
+		Play.Launch("Ann");
+		int unlinked = 0;
+		for (int i = 0; i < GENERATOR.MAP_id.length; i++)
+		{
+			if (Equals(GENERATOR.MAP_warpgate[i], ""))
+			{
+				unlinked++;
+				GLOBAL_VARS.wipeMap();
+				GENERATOR.makeMap(i);
+				Assert.Equal(GENERATOR.MAP_name[i], GLOBAL_VARS.PLAYER_map_name);
+			}
+		}
+		Assert.NotEqual(0, unlinked);
+	}
+
 	// J26
 	[Fact]
 	public void DockingOpensTheStationMenuAndSaves()
@@ -105,6 +125,10 @@ public class StationTests
 		Play.Click("CANCEL");
 		Play.ClickRow(good, "SELL");
 		Play.Type("2");
+		Play.Click("SELL");
+		Assert.Equal(1f, GLOBAL_VARS.hasCargo(54));
+		Assert.Equal(credits - price, GLOBAL_VARS.PLAYER_credits);
+		Play.Type("1.5");
 		Play.Click("SELL");
 		Assert.Equal(1f, GLOBAL_VARS.hasCargo(54));
 		Assert.Equal(credits - price, GLOBAL_VARS.PLAYER_credits);

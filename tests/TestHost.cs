@@ -27,6 +27,7 @@ public static class Play
 		GENERATOR.genopt_game_win = "Destroy";
 		GENERATOR.genopt_game_win_a = 100;
 		GENERATOR.genopt_game_win_b = "Credits";
+		GENERATOR.genopt_map_gates = "Linear";
 		GLOBAL_MUSIC.music_state = GLOBAL_MUSIC.sound_fx_state = true;
 		TITLE_SCREEN.player_name = "enter name";
 		GLOBAL_MUSIC.music_obj = false;

@@ -115,8 +115,8 @@ public class SCRIPT_camera : MonoBehaviour {
                     y = ClampAngle(y, minimum_y_limit, maximum_y_limit);
                 }
             }
-            smooth_x = ((smooth_x - x)/smooth_speed);
-            smooth_y = ((smooth_y - y)/smooth_speed);
+            smooth_x = smooth_x - ((smooth_x - x)/smooth_speed);
+            smooth_y = smooth_y - ((smooth_y - y)/smooth_speed);
             Quaternion rotation = Quaternion.Euler(smooth_y*-1, smooth_x*-1, (float)(0));
             // Places the camera distance units behind the target along the rotated back axis.
             Vector3 position = rotation*new Vector3((float)(0), (float)(0), -distance) + target.position;

@@ -25,6 +25,7 @@ public class SCRIPT_crate : MonoBehaviour
 		transform.Rotate(0.1f, 0.1f, 0.1f);
 		var temp_target = GLOBAL_VARS.PLAYER_ship;
 		if(temp_target)
+		{
 			SHIP_target_distance = Vector3.Distance(transform.position, temp_target.transform.position);
 			// Pickup triggers one unit inside the lock range. The crate is destroyed even when no
 			// cargo space is free, so its cargo is lost.
@@ -37,6 +38,7 @@ public class SCRIPT_crate : MonoBehaviour
 				}
 				UnityEngine.Object.Destroy(gameObject);
 			}
+		}
 	}
 	public virtual void Main ()
 	{

@@ -183,12 +183,12 @@ if(GLOBAL_MUSIC.sound_fx_state){ship_script.laser_sound.Play();}
 
 		pirate_script.takeDamage(dmg);
 
-GLOBAL_VARS.STATS_Total_laser_shots += 1;
 	}
 else	
 {
 GLOBAL_VARS.SHIP_status= "The "+GLOBAL_VARS.MODULE_name[module]+" misses the "+pirate_script.SHIP_name+"."; 
 		}	
+GLOBAL_VARS.STATS_Total_laser_shots += 1;
 }
 
 

@@ -78,6 +78,7 @@ public void fireGun() {
 	GameObject bullet = Instantiate(bullet_0, transform.position, Quaternion.identity) as GameObject;
 		 bullet.GetComponent<SCRIPT_bullet_0>().target =GLOBAL_VARS.TARGET;
 		 bullet.GetComponent<SCRIPT_bullet_0>().damage =damage;
+		 gun_energy_balls.enableEmission = true;
 
 GLOBAL_VARS.STATS_Total_projectile_shots += 1;
 }else{

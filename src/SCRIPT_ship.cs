@@ -156,7 +156,7 @@ public class SCRIPT_ship : MonoBehaviour
 			}
 			engine_sound.pitch = 1;
 			mining_sound.pitch = 1;
-			if (GLOBAL_VARS.SHIP_mining_laser_sound)
+			if (GLOBAL_VARS.SHIP_mining_laser_sound && GLOBAL_MUSIC.sound_fx_state)
 			{
 				// Fades in by 0.01 per frame and out by 0.05, so from silence the sound reaches
 				// full in about 100 frames and fades out in about 20.
@@ -324,7 +324,7 @@ public class SCRIPT_ship : MonoBehaviour
 			}
 			// Fuel use is half of (speed times burn rate plus braking cost); with no fuel left the
 			// same amount is taken from energy at three times the rate.
-			float fuelburn = (GLOBAL_VARS.SHIP_speed * GLOBAL_VARS.SHIP_fuel_burn + ship_brake) / 2;
+			float fuelburn = (Mathf.Abs(GLOBAL_VARS.SHIP_speed) * GLOBAL_VARS.SHIP_fuel_burn + ship_brake) / 2;
 			GLOBAL_VARS.SHIP_fuel = GLOBAL_VARS.SHIP_fuel - fuelburn;
 			if (GLOBAL_VARS.SHIP_fuel < 0.1f)
 			{
@@ -633,11 +633,13 @@ public class SCRIPT_ship : MonoBehaviour
 				GLOBAL_VARS.CARGO_qty.Clear();
 				GLOBAL_VARS.CARGO_desc.Clear();
 				GLOBAL_VARS.CARGO_sprite.Clear();
+				GLOBAL_VARS.MODULE_id.Clear();
 				GLOBAL_VARS.MODULE_type.Clear();
 				GLOBAL_VARS.MODULE_class.Clear();
 				GLOBAL_VARS.MODULE_name.Clear();
 				GLOBAL_VARS.MODULE_sprite.Clear();
 				GLOBAL_VARS.MODULE_state.Clear();
+				GLOBAL_VARS.MODULE_installed.Clear();
 				GLOBAL_VARS.MODULE_prefab_is_live.Clear();
 				GLOBAL_VARS.MODULE_energy_use.Clear();
 				GLOBAL_VARS.MODULE_strength.Clear();

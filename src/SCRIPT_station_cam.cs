@@ -175,9 +175,9 @@ public class SCRIPT_station_cam : MonoBehaviour
             // Constantly update SMOOTH vals for different gimbaling of ~ X & Y
             x = x + 0.005f;
             // Smooth moving between new adjusted values in degrees of X
-            smooth_x = (smooth_x - x) / smooth_speed;
+            smooth_x = smooth_x - (smooth_x - x) / smooth_speed;
             // Smooth moving between new adjusted values in degrees of Y
-            smooth_y = (smooth_y - y) / smooth_speed;
+            smooth_y = smooth_y - (smooth_y - y) / smooth_speed;
             // Create a quaternion to transform eular to 3D vector3 of New X & newY
             Quaternion rotation = Quaternion.Euler(smooth_y * -1, smooth_x * -1, 0);
             // Create vector3 postion transform so it converts back to orthogonal positon.

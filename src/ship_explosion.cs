@@ -20,7 +20,7 @@ public class ship_explosion : MonoBehaviour
     public virtual void Update()
     {
         // Make explosion light dim
-        light_timer -= 0.03f;
+        light_timer -= 1.5f * Time.deltaTime;
         explosion_light.intensity = light_timer;
     }
     

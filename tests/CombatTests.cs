@@ -118,6 +118,7 @@ public class CombatTests
 		GLOBAL_VARS.SHIP_shield = 0;
 		ship.StartCoroutine(ship.takeDamage(1000));
 		Assert.Equal("Your ship has been destroyed!", GLOBAL_VARS.SHIP_status);
+		Assert.Equal(0, GLOBAL_VARS.MODULE_installed.length);
 		Assert.False(GLOBAL_VARS.PLAYER_alive);
 		Play.Until(() => Host.LevelName == "grave", 200);
 		Play.Frames(2);
@@ -135,6 +136,12 @@ public class CombatTests
 		Play.Frames(3);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("CRATE"));
 		Assert.Equal(1, GLOBAL_VARS.CARGO_name.length);
+		Assert.Equal(1f, GLOBAL_VARS.SHIP_cargo_space_used);
+		Object.Destroy(GLOBAL_VARS.PLAYER_ship);
+		Play.Frames(1);
+		Object.Instantiate(crate, Vector3.zero, Quaternion.identity);
+		Play.Frames(3);
+		Assert.Single(GameObject.FindGameObjectsWithTag("CRATE"));
 		Assert.Equal(1f, GLOBAL_VARS.SHIP_cargo_space_used);
 	}
 

@@ -55,7 +55,9 @@ public class FlightTests
 		Assert.True(SCRIPT_camera.distance > zoom + 10);
 		float yaw = Camera.main.transform.eulerAngles.y;
 		Program.Run("drag 1 600 200 800 200");
-		Assert.NotEqual(yaw, Camera.main.transform.eulerAngles.y, 1);
+		Play.Frames(10);
+		float turned = (Camera.main.transform.eulerAngles.y - yaw + 540) % 360 - 180;
+		Assert.InRange(System.Math.Abs(turned), 19f, 21f);
 	}
 
 	// J13

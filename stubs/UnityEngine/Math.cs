@@ -282,6 +282,11 @@ namespace UnityEngine
 
 	public struct Mathf
 	{
+		public static float Abs(float f)
+		{
+			return Math.Abs(f);
+		}
+
 		public static int CeilToInt(float f)
 		{
 			return (int)Math.Ceiling(f);

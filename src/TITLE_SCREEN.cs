@@ -715,10 +715,10 @@ public class TITLE_SCREEN : MonoBehaviour
 	{
 		// Example: t = 3725 gives 3725/3600 = 1, (3725 % 3600)/60 = 125/60 = 2, and 3725 % 60 = 5,
 		// so the result is "01:02:05".
-		int minutes = (int) (t / 3600);
-		int seconds = (int) (t % 3600 / 60);
-		int fraction = (int) (t % 60);
-		return minutes.ToString("00") + ":" + seconds.ToString("00") + ":" + fraction.ToString("00");
+		int hours = (int) (t / 3600);
+		int minutes = (int) (t % 3600 / 60);
+		int seconds = (int) (t % 60);
+		return hours.ToString("00") + ":" + minutes.ToString("00") + ":" + seconds.ToString("00");
 	}
 	
 	public virtual AudioSource AddAudio (AudioClip clip, bool loop, bool playAwake, float vol)

@@ -43,18 +43,16 @@ public class GRAVE_SCREEN : MonoBehaviour {
             // The fade is tied to OnGUI calls, not time, so its speed varies with frame rate;
             // about 143 increments pass before alpha exceeds 1.
             alphaFadeValue = (alphaFadeValue + 0.007f) ;
-            float ___alpha = alphaFadeValue ;
-            Color ___c = GUI.color;
-            ___c.a = ___alpha;
-            ___c = GUI.color = ___c;
+            Color fadeColor = GUI.color;
+            fadeColor.a = alphaFadeValue;
+            GUI.color = fadeColor;
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackTexture);
             
             // Alpha is reset to opaque after the overlay so later GUI drawing is not tinted by the
             // fade.
-            int ____alpha = 1 ;
-            Color ____c = GUI.color;
-            ____c.a = ____alpha ;
-            ____c = GUI.color = ____c;
+            Color resetColor = GUI.color;
+            resetColor.a = 1;
+            GUI.color = resetColor;
             
             if( gomode == "Main" ){
                 // The title scene loads only once the overlay is fully opaque.

@@ -243,13 +243,12 @@ public partial class GLOBAL_VARS : MonoBehaviour
             STATS_achievements = RuntimeServices.op_Addition(STATS_achievements, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", medals[5]), "-"), medals[6]), "-"), medals[7]), "-"), medals[8]), "-"), medals[9]));
             STATS_achievements = RuntimeServices.op_Addition(STATS_achievements, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", medals[10]), "-"), medals[11]), "-"), medals[12]), "-"), medals[13]), "-"), medals[14]));
             STATS_achievements = RuntimeServices.op_Addition(STATS_achievements, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("-", medals[15]), "-"), medals[16]), "-"), medals[17]), "-"), medals[18]), "-"), medals[19]));
-            string[] array = medals;
             // The badge count is rebuilt from zero over every slot, not increased by the number
             // awarded this call. It therefore also counts "1" values in any slots past 19, even
             // though those slots are not written back.
             STATS_Total_badges = 0;
-            for (int i = 0; i < array.Length; i++)
-                if (array[i] == "1")
+            for (int i = 0; i < medals.Length; i++)
+                if (medals[i] == "1")
                 {
                     STATS_Total_badges++;
                 }

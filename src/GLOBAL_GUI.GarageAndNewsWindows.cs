@@ -182,11 +182,9 @@ public partial class GLOBAL_GUI : MonoBehaviour {
 			// r and rs are the next free columns in the static row and the slot row. sc and scy
 			// give the column and row in the unused-module grid.
 			var r = 0;
-			var rr = 0;
 			var rs = 0;
 			
 			var sc = 0;
-			var scx = 0;
 			var scy = 0;
 
 			GUI.Label(new Rect(340,50,270,25),"<size='12'><color='#999999ff'>Static Ship Components:</color></size>");
@@ -218,7 +216,6 @@ public partial class GLOBAL_GUI : MonoBehaviour {
 						}
 						GUI.DrawTexture(new Rect(335+r*70,80,70,70),sprites[System.Convert.ToInt32(GLOBAL_VARS.MODULE_sprite[s])]);
 						r++;
-						rr++;						
 					}
 					if(object.Equals(GLOBAL_VARS.MODULE_class[s], "Active")) {
 						sprite_id_string = s.ToString();
@@ -228,7 +225,6 @@ public partial class GLOBAL_GUI : MonoBehaviour {
 						}
 						GUI.DrawTexture(new Rect(335+rs*70,180,70,70),sprites[System.Convert.ToInt32(GLOBAL_VARS.MODULE_sprite[s])]);
 						rs++;
-						rr++;						
 					}
 				}
 				
@@ -251,9 +247,9 @@ public partial class GLOBAL_GUI : MonoBehaviour {
 							// Counts the installed Active modules. A new one installs only while
 							// that count is below SHIP_slot, so the slot row never holds more than
 							// SHIP_slot.
-							var temp = 0;
-							for(var j=0;j<GLOBAL_VARS.MODULE_name.length;j++) if(object.Equals(GLOBAL_VARS.MODULE_installed[j], true) && object.Equals(GLOBAL_VARS.MODULE_class[j], "Active")) temp += 1;
-							if(temp < GLOBAL_VARS.SHIP_slot) {
+							var activeCount = 0;
+							for(var j=0;j<GLOBAL_VARS.MODULE_name.length;j++) if(object.Equals(GLOBAL_VARS.MODULE_installed[j], true) && object.Equals(GLOBAL_VARS.MODULE_class[j], "Active")) activeCount += 1;
+							if(activeCount < GLOBAL_VARS.SHIP_slot) {
 								GLOBAL_VARS.MODULE_installed[s] = true;
 								if(GLOBAL_MUSIC.sound_fx_state) install_sound.Play();
 							}

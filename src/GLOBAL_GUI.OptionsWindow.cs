@@ -23,16 +23,12 @@ public partial class GLOBAL_GUI : MonoBehaviour
 	/// side shows either medals and statistics or the debug panel.
 	/// </summary>
 	public virtual void optionsWindow(int windowID) {
-		var tooltipStr = "";
 		// IMGUI color is shared state, so setting its alpha here fades every control drawn after
 		// it in this window.
 		float ga = GUI_alpha;
 		var c = GUI.color;
 		c.a = ga;
 		GUI.color = c;
-		// Unity appends the tooltip of the hovered control to GUI.tooltip, so the value is read
-		// once, at the end, after every control has been laid out.
-		tooltipStr = string.Empty;
         // If the window is drawn while WINDOW_options is already false, the close button turns it
         // back on instead of closing it.
         if(GUI.Button(new Rect(851, 5, 32, 32), (Texture)close_btn)){
@@ -240,6 +236,8 @@ public partial class GLOBAL_GUI : MonoBehaviour
 
 		}
 		
+		// GUI.tooltip holds the tooltip of the hovered control, so it is read once, here, after
+		// every control has been laid out.
 		if(!string.IsNullOrEmpty(GUI.tooltip))windowToolTip(GUI.tooltip);
 		
 	}

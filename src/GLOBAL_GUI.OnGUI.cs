@@ -159,7 +159,7 @@ public partial class GLOBAL_GUI : MonoBehaviour
 			Color windowColor = GUI.color;
 			windowColor.a = windowAlpha;
 			GUI.color = windowColor;
-			Rect winJobs = GUI.Window(8, windowRect, this.shipyardWindow, "STATION SHIPYARD");
+			Rect winShipyard = GUI.Window(8, windowRect, this.shipyardWindow, "STATION SHIPYARD");
 
 			int fullAlpha = 1;
 			Color resetColor = GUI.color;
@@ -557,7 +557,6 @@ public partial class GLOBAL_GUI : MonoBehaviour
 						}
 						GUI.DrawTexture(new Rect(2, 30 * I - 1, 30, 30), sprites[sprite]);
 						GUI.color = Color.white;
-						string data1 = (string)temp_data[1];
 						GUI.Label(new Rect(40, 30 * I - 5, 150, 30), (("<size='10'><color='#FFFFFFff'>" + temp_data[0])) + ("</color></size>"));
 						GUI.Label(new Rect(40, 30 * I + 7, 150, 30), "<size='9'><color='#FFFFFFff'>" +
 								UnityScript.Lang.UnityBuiltins.parseInt(target_distance) + " km </color></size>");

@@ -274,9 +274,9 @@ public static void targetAll(string type)
 		var allObjects = GameObject.FindGameObjectsWithTag("STATION");
 		for(var i=0;i<allObjects.Length;i++)
 			{
-            var SHIP_STATS =allObjects[i].GetComponent<SCRIPT_station>();
+            var STATION_STATS =allObjects[i].GetComponent<SCRIPT_station>();
  		    ALL_TARGETS.push(allObjects[i]);
-		    ALL_TARGETS_name.push(SHIP_STATS.STATION_name + "," + SHIP_STATS.STATION_type + "," + SHIP_STATS.STATION_id + "," + SHIP_STATS.STATION_sprite);
+		    ALL_TARGETS_name.push(STATION_STATS.STATION_name + "," + STATION_STATS.STATION_type + "," + STATION_STATS.STATION_id + "," + STATION_STATS.STATION_sprite);
 			}
 		}
 

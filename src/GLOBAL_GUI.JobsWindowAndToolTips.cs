@@ -10,13 +10,12 @@ public partial class GLOBAL_GUI : MonoBehaviour
 	/// </summary>
 	public void jobsWindow(int windowID)
 	{
-		float num = GLOBAL_GUI.GUI_alpha;
 		Color color = GUI.color;
-		color.a = num;
+		color.a = GLOBAL_GUI.GUI_alpha;
 		GUI.color = color;
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
+		int row = 0;
+		int localJobs = 0;
+		int iconSprite = 0;
 		// The close button flips WINDOW_jobs rather than only clearing it, so the same handler
 		// works as an open/close toggle.
 		if (GUI.Button(new Rect((float)851, (float)5, (float)32, (float)32), close_btn))
@@ -42,33 +41,32 @@ public partial class GLOBAL_GUI : MonoBehaviour
 		// e.g. 4 jobs give a 420-pixel-high list. Changing one without the other clips rows or
 		// leaves blank space.
 		GLOBAL_GUI.scrollpositionA = GUI.BeginScrollView(new Rect((float)320, (float)79, (float)564, (float)430), GLOBAL_GUI.scrollpositionA, new Rect(0.0f, 0.0f, (float)400, (float)(GLOBAL_VARS.JOB_name.length * 105)));
-		bool flag = false;
-		num2 = 0;
-		for (int num5 = 0; num5 < GLOBAL_VARS.JOB_name.length; num5++)
+		bool complete = false;
+		for (int i = 0; i < GLOBAL_VARS.JOB_name.length; i++)
 		{
-			// num4 keeps its last value when a job is neither "Mine" nor "Trade", so such a row
+			// iconSprite keeps its last value when a job is neither "Mine" nor "Trade", so such a row
 			// shows the icon of the previous matching job, or sprite 0 if none came before.
-			if (object.Equals(GLOBAL_VARS.JOB_type[num5], "Mine"))
+			if (object.Equals(GLOBAL_VARS.JOB_type[i], "Mine"))
 			{
-				num4 = Convert.ToInt32(GLOBAL_VARS.DB_ASTEROID_sprite[Convert.ToInt32(GLOBAL_VARS.JOB_value_0[num5])]);
+				iconSprite = Convert.ToInt32(GLOBAL_VARS.DB_ASTEROID_sprite[Convert.ToInt32(GLOBAL_VARS.JOB_value_0[i])]);
 			}
-			if (object.Equals(GLOBAL_VARS.JOB_type[num5], "Trade"))
+			if (object.Equals(GLOBAL_VARS.JOB_type[i], "Trade"))
 			{
-				num4 = Convert.ToInt32(GLOBAL_VARS.DB_MODULE_sprite[Convert.ToInt32(GLOBAL_VARS.JOB_value_0[num5])]);
+				iconSprite = Convert.ToInt32(GLOBAL_VARS.DB_MODULE_sprite[Convert.ToInt32(GLOBAL_VARS.JOB_value_0[i])]);
 			}
 			// Each row draws the job sprite at 100x100 and the target icon inset at 60x60 on top
 			// of it, so the draw order matters.
-			GUI.DrawTexture(new Rect((float)10, (float)(num2 * 105), (float)100, (float)100), sprites[Convert.ToInt32(GLOBAL_VARS.JOB_sprite[num5])]);
-			GUI.DrawTexture(new Rect((float)30, (float)(num2 * 105 + 20), (float)60, (float)60), sprites[num4]);
-			GUI.Label(new Rect((float)120, (float)(num2 * 105), (float)420, (float)50), "<color='#7474A3ff'>" + GLOBAL_VARS.JOB_name[num5] + "</color>", gUIStyle);
-			GUI.Label(new Rect((float)120, (float)(num2 * 105 + 38), (float)414, (float)25), "<size='11'><i>Job Pay: $ " + GLOBAL_VARS.JOB_price[num5] + "</i></size>");
-			GUI.Label(new Rect((float)120, (float)(num2 * 105 + 56), (float)414, (float)50), "<color='#999999ff'>" + GLOBAL_VARS.JOB_desc[num5] + "</color>");
+			GUI.DrawTexture(new Rect((float)10, (float)(row * 105), (float)100, (float)100), sprites[Convert.ToInt32(GLOBAL_VARS.JOB_sprite[i])]);
+			GUI.DrawTexture(new Rect((float)30, (float)(row * 105 + 20), (float)60, (float)60), sprites[iconSprite]);
+			GUI.Label(new Rect((float)120, (float)(row * 105), (float)420, (float)50), "<color='#7474A3ff'>" + GLOBAL_VARS.JOB_name[i] + "</color>", gUIStyle);
+			GUI.Label(new Rect((float)120, (float)(row * 105 + 38), (float)414, (float)25), "<size='11'><i>Job Pay: $ " + GLOBAL_VARS.JOB_price[i] + "</i></size>");
+			GUI.Label(new Rect((float)120, (float)(row * 105 + 56), (float)414, (float)50), "<color='#999999ff'>" + GLOBAL_VARS.JOB_desc[i] + "</color>");
 			// Completion is re-checked on every draw, so the COMPLETE button appears as soon as
 			// the job's conditions are met.
-			flag = GLOBAL_VARS.isJobComplete(GLOBAL_VARS.JOB_type[num5], GLOBAL_VARS.JOB_value_1[num5], GLOBAL_VARS.JOB_value_2[num5], GLOBAL_VARS.JOB_value_3[num5]);
+			complete = GLOBAL_VARS.isJobComplete(GLOBAL_VARS.JOB_type[i], GLOBAL_VARS.JOB_value_1[i], GLOBAL_VARS.JOB_value_2[i], GLOBAL_VARS.JOB_value_3[i]);
 			// The button is only created when the job is complete, because GUI.Button is evaluated
 			// after the flag check and short-circuiting skips it otherwise.
-			if (flag && GUI.Button(new Rect((float)424, (float)(num2 * 105 + 5), (float)100, (float)40), "<color='#66FF99ff'>COMPLETE</color>"))
+			if (complete && GUI.Button(new Rect((float)424, (float)(row * 105 + 5), (float)100, (float)40), "<color='#66FF99ff'>COMPLETE</color>"))
 			{
 				if (GLOBAL_MUSIC.sound_fx_state)
 				{
@@ -76,15 +74,15 @@ public partial class GLOBAL_GUI : MonoBehaviour
 				}
 				// completeJob removes this row from the job arrays the loop is reading by index,
 				// so the pass stops here; the list is drawn again on the next pass.
-				GLOBAL_VARS.completeJob(num5, GLOBAL_VARS.JOB_type[num5]);
+				GLOBAL_VARS.completeJob(i, GLOBAL_VARS.JOB_type[i]);
 				break;
 			}
-			num2++;
+			row++;
 			// A job counts as local when its JOB_value_3 equals the docked station's name; this is
 			// the same value passed to isJobComplete above.
-			if (object.Equals(GLOBAL_VARS.SHIP_docked_with_name, GLOBAL_VARS.JOB_value_3[num5]))
+			if (object.Equals(GLOBAL_VARS.SHIP_docked_with_name, GLOBAL_VARS.JOB_value_3[i]))
 			{
-				num3++;
+				localJobs++;
 			}
 		}
 		GUI.EndScrollView();
@@ -94,7 +92,7 @@ public partial class GLOBAL_GUI : MonoBehaviour
 		GUI.DrawTexture(new Rect((float)23, (float)54, (float)100, (float)100), sprites[Convert.ToInt32(GLOBAL_VARS.DB_STATION_sprite[GLOBAL_VARS.SHIP_docked_with_id])]);
 		GUI.Label(new Rect((float)130, (float)50, (float)170, (float)40), "<color='#7474A3ff'><size='14'>" + GLOBAL_VARS.SHIP_docked_with_name + "</size></color>", gUIStyle);
 		GUI.Label(new Rect((float)130, (float)80, (float)170, (float)40), "<size='11'><color='#999999ff'>Total Jobs: </color>" + GLOBAL_VARS.JOB_name.length + "</size>", gUIStyle);
-		GUI.Label(new Rect((float)130, (float)100, (float)170, (float)40), "<size='11'><color='#999999ff'>Local Jobs: </color>" + num3 + "</size>", gUIStyle);
+		GUI.Label(new Rect((float)130, (float)100, (float)170, (float)40), "<size='11'><color='#999999ff'>Local Jobs: </color>" + localJobs + "</size>", gUIStyle);
 		GUI.Label(new Rect((float)30, (float)160, (float)250, (float)200), "<size='11'><color='#999999ff'>Description:</color> \nThe Job Center will provide pilots the ability to contract particular tasks in order to earn credits. There are a few different job TYPES that you can choose from.</size>", gUIStyle);
 	}
 

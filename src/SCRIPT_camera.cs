@@ -166,17 +166,16 @@ public class SCRIPT_camera : MonoBehaviour {
         return (float)(Mathf.Clamp(angle, min, max));
     }
     public virtual void  OnGUI () {
-        bool dc = true;
         float dist;
         GUIStyle style;
-        string dist2;
-        float gtran;
-        float gtran2;
+        string target_distance_text;
+        float ru_value;
+        float ru_value_max;
         int per;
-        float gtran3;
-        float gtran4;
+        float health;
+        float health_max;
         int per2;
-        string dist3;
+        string mo_target_distance_text;
         int z;
         GUIStyle style2;
         GameObject target_obj;
@@ -197,28 +196,28 @@ public class SCRIPT_camera : MonoBehaviour {
                     // A z of zero or less means the point is behind the camera, so nothing is
                     // drawn for it.
                     if (!(GLOBAL_VARS.TARGET_gui_position.z<=0)) {
-                        dist2 = (string)(Runtime.RuntimeServices.op_Addition((object)(UnityBuiltins.parseInt(GLOBAL_VARS.SHIP_target_distance)), " KM"));
+                        target_distance_text = (string)(Runtime.RuntimeServices.op_Addition((object)(UnityBuiltins.parseInt(GLOBAL_VARS.SHIP_target_distance)), " KM"));
                         // GUI coordinates start at the top, so screen y is flipped with camera_h.
                         // The 100 pixel box is centred on the target.
                         GUI.Label(new Rect(GLOBAL_VARS.TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.TARGET_gui_position.y - 50, (float)(100), (float)(40)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition(GLOBAL_VARS.TARGET_name, "\n("), GLOBAL_VARS.TARGET_type), ")"));
-                        GUI.Label(new Rect(GLOBAL_VARS.TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.TARGET_gui_position.y + 30, (float)(100), (float)(20)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<color=green>", dist2), "</color>"));
+                        GUI.Label(new Rect(GLOBAL_VARS.TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.TARGET_gui_position.y + 30, (float)(100), (float)(20)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<color=green>", target_distance_text), "</color>"));
                         GUI.DrawTexture(new Rect(GLOBAL_VARS.TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.TARGET_gui_position.y - 50, (float)(100), (float)(100)), targeter_box);
                         if ((GLOBAL_VARS.TARGET_type==("Asteroid"))) {
-                            gtran = ((SCRIPT_asteroid)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_asteroid))).ASTEROID_RUvalue;
-                            gtran2 = ((SCRIPT_asteroid)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_asteroid))).ASTEROID_RUvalue_max;
+                            ru_value = ((SCRIPT_asteroid)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_asteroid))).ASTEROID_RUvalue;
+                            ru_value_max = ((SCRIPT_asteroid)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_asteroid))).ASTEROID_RUvalue_max;
                             // The bar width in pixels equals the percentage, so a full bar matches
                             // the 100 pixel box. For example, 30 of 120 gives 25 pixels. Only the
                             // low end is clamped.
-                            per = (int)((gtran/gtran2)*100);
+                            per = (int)((ru_value/ru_value_max)*100);
                             if (per<0) {
                                 per = 0;
                             }
                             GUI.DrawTexture(new Rect(GLOBAL_VARS.TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.TARGET_gui_position.y + 53, (float)(per), (float)(10)), health_box);
                         }
                         if ((GLOBAL_VARS.TARGET_type==("Pirate"))) {
-                            gtran3 = ((SCRIPT_pirate_ship)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_pirate_ship))).SHIP_health;
-                            gtran4 = ((SCRIPT_pirate_ship)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_pirate_ship))).SHIP_health_max;
-                            per2 = (int)((gtran3/gtran4)*100);
+                            health = ((SCRIPT_pirate_ship)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_pirate_ship))).SHIP_health;
+                            health_max = ((SCRIPT_pirate_ship)GLOBAL_VARS.TARGET.GetComponent(typeof(SCRIPT_pirate_ship))).SHIP_health_max;
+                            per2 = (int)((health/health_max)*100);
                             if (per2<0) {
                                 per2 = 0;
                             }
@@ -252,14 +251,14 @@ public class SCRIPT_camera : MonoBehaviour {
                 if (((Object)(GLOBAL_VARS.MO_TARGET)) && ((Object)GLOBAL_VARS.MO_TARGET)!=((Object)(GLOBAL_VARS.TARGET))) {
                     GLOBAL_VARS.MO_TARGET_gui_position = ((Component)(this)).camera.WorldToScreenPoint(GLOBAL_VARS.MO_TARGET.transform.position);
                     if (!(GLOBAL_VARS.MO_TARGET_gui_position.z<=0)) {
-                        dist3 = (string)(Runtime.RuntimeServices.op_Addition((object)(UnityBuiltins.parseInt(GLOBAL_VARS.SHIP_mo_target_distance)), " KM"));
+                        mo_target_distance_text = (string)(Runtime.RuntimeServices.op_Addition((object)(UnityBuiltins.parseInt(GLOBAL_VARS.SHIP_mo_target_distance)), " KM"));
                         GUI.DrawTexture(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 50, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y - 50, (float)(100), (float)(100)), mo_targeter_box);
                         // Each label is drawn twice: a dark copy shifted by one pixel, then the
                         // coloured text on top, which gives a drop shadow.
                         GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 71, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 18, (float)(140), (float)(30)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='9'><color=black>", GLOBAL_VARS.MO_TARGET_name), "</color></size>"));
                         GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 70, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 17, (float)(140), (float)(30)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='9'><color=white>", GLOBAL_VARS.MO_TARGET_name), "</color></size>"));
-                        GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 71, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 31, (float)(140), (float)(40)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='12'><color=black>", dist3), "</color></size>"));
-                        GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 70, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 30, (float)(140), (float)(40)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='12'><color=grey>", dist3), "</color></size>"));
+                        GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 71, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 31, (float)(140), (float)(40)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='12'><color=black>", mo_target_distance_text), "</color></size>"));
+                        GUI.Label(new Rect(GLOBAL_VARS.MO_TARGET_gui_position.x - 70, camera_h - GLOBAL_VARS.MO_TARGET_gui_position.y + 30, (float)(140), (float)(40)), Runtime.RuntimeServices.op_Addition(Runtime.RuntimeServices.op_Addition("<size='12'><color=grey>", mo_target_distance_text), "</color></size>"));
                     }
                 }
                 z = 0;
@@ -288,8 +287,7 @@ public class SCRIPT_camera : MonoBehaviour {
                 }
                 //click and drag box
                 if (mouseClicked_left) {
-                    // dc is always true, so this only checks that a drag is in progress.
-                    if (mouseClicked_left_drag==dc) {
+                    if (mouseClicked_left_drag) {
                         if (!(band_box_state)) {
                             start_corner_x = (int)(Input.mousePosition.x);
                             // The start corner is stored in GUI coordinates with a top-left
@@ -300,7 +298,7 @@ public class SCRIPT_camera : MonoBehaviour {
                     }
                 }
                 if (mouseClicked_left) {
-                    if (mouseClicked_left_drag==dc) {
+                    if (mouseClicked_left_drag) {
                         if (band_box_state) {
                             // While dragging, width and height go negative when the pointer moves
                             // up or left of the start corner.

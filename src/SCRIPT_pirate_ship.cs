@@ -441,14 +441,14 @@ public class SCRIPT_pirate_ship : MonoBehaviour
                 if (SHIP_patrol_distance > SHIP_patrol_range) {
                     // A new point is drawn every frame, so the heading jitters while the ship
                     // heads back towards the rally area.
-                    var num2 = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
+                    var patrolX = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
                                    SHIP_patrol_rally.x;
-                    var num3 = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
+                    var patrolY = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
                                    SHIP_patrol_rally.y;
-                    var num4 = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
+                    var patrolZ = UnityEngine.Random.Range(SHIP_patrol_range*-1, SHIP_patrol_range) +
                                    SHIP_patrol_rally.z;
                     var rotation =
-                        Quaternion.LookRotation(new Vector3(num2, num3, num4) - transform.position);
+                        Quaternion.LookRotation(new Vector3(patrolX, patrolY, patrolZ) - transform.position);
                     transform.rotation = Quaternion.Slerp(transform.rotation, rotation,
                                                           Time.deltaTime*SHIP_turn_speed);
                 }
@@ -560,9 +560,9 @@ public class SCRIPT_pirate_ship : MonoBehaviour
                     GLOBAL_VARS.STATS_Highest_boss_commander_destroyed = GLOBAL_VARS.PLAYER_map_id + 1;
                 GLOBAL_VARS.STATS_Total_commanders_destroyed++;
                 // Boss reward is 2500 credits per map level, e.g. map id 1 gives 5000.
-                var num = (GLOBAL_VARS.PLAYER_map_id + 1)*2500;
-                GLOBAL_VARS.PLAYER_credits += num;
-                GLOBAL_VARS.STATS_Total_credits_earned += num;
+                var reward = (GLOBAL_VARS.PLAYER_map_id + 1)*2500;
+                GLOBAL_VARS.PLAYER_credits += reward;
+                GLOBAL_VARS.STATS_Total_credits_earned += reward;
                 GLOBAL_VARS.PU_pop_up_box_title.Push(RuntimeServices.op_Addition(
                                                                                 RuntimeServices.
                                                                                     op_Addition(
@@ -591,7 +591,7 @@ public class SCRIPT_pirate_ship : MonoBehaviour
                                                                                                                                                                           PLAYER_map_id +
                                                                                                                                                                       1),
                                                                                                                                             " Officer has been destroyed. You have gained an additional $"),
-                                                                                                                         num),
+                                                                                                                         reward),
                                                                                                               " credits for dispatching this menace of the "),
                                                                                            GLOBAL_VARS
                                                                                                .

@@ -90,8 +90,7 @@ public class SCRIPT_galaxy_map : MonoBehaviour
 	{
 
 		//**** Matrix Text ********************
-		var temp_render_test = true;
-		if(renderer.enabled == temp_render_test && Application.loadedLevelName == "game")
+		if(renderer.enabled && Application.loadedLevelName == "game")
 		{
 			GUI.skin = customSkin;
 			var temp_screen_position = Camera.main.WorldToScreenPoint (transform.position);

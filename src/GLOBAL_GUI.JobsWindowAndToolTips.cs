@@ -13,7 +13,6 @@ public partial class GLOBAL_GUI : MonoBehaviour
 		Color color = GUI.color;
 		color.a = GLOBAL_GUI.GUI_alpha;
 		GUI.color = color;
-		int row = 0;
 		int localJobs = 0;
 		int iconSprite = 0;
 		// The close button flips WINDOW_jobs rather than only clearing it, so the same handler
@@ -41,7 +40,6 @@ public partial class GLOBAL_GUI : MonoBehaviour
 		// e.g. 4 jobs give a 420-pixel-high list. Changing one without the other clips rows or
 		// leaves blank space.
 		GLOBAL_GUI.scrollpositionA = GUI.BeginScrollView(new Rect((float)320, (float)79, (float)564, (float)430), GLOBAL_GUI.scrollpositionA, new Rect(0.0f, 0.0f, (float)400, (float)(GLOBAL_VARS.JOB_name.length * 105)));
-		bool complete = false;
 		for (int i = 0; i < GLOBAL_VARS.JOB_name.length; i++)
 		{
 			// iconSprite keeps its last value when a job is neither "Mine" nor "Trade", so such a row
@@ -56,17 +54,17 @@ public partial class GLOBAL_GUI : MonoBehaviour
 			}
 			// Each row draws the job sprite at 100x100 and the target icon inset at 60x60 on top
 			// of it, so the draw order matters.
-			GUI.DrawTexture(new Rect((float)10, (float)(row * 105), (float)100, (float)100), sprites[Convert.ToInt32(GLOBAL_VARS.JOB_sprite[i])]);
-			GUI.DrawTexture(new Rect((float)30, (float)(row * 105 + 20), (float)60, (float)60), sprites[iconSprite]);
-			GUI.Label(new Rect((float)120, (float)(row * 105), (float)420, (float)50), "<color='#7474A3ff'>" + GLOBAL_VARS.JOB_name[i] + "</color>", gUIStyle);
-			GUI.Label(new Rect((float)120, (float)(row * 105 + 38), (float)414, (float)25), "<size='11'><i>Job Pay: $ " + GLOBAL_VARS.JOB_price[i] + "</i></size>");
-			GUI.Label(new Rect((float)120, (float)(row * 105 + 56), (float)414, (float)50), "<color='#999999ff'>" + GLOBAL_VARS.JOB_desc[i] + "</color>");
+			GUI.DrawTexture(new Rect((float)10, (float)(i * 105), (float)100, (float)100), sprites[Convert.ToInt32(GLOBAL_VARS.JOB_sprite[i])]);
+			GUI.DrawTexture(new Rect((float)30, (float)(i * 105 + 20), (float)60, (float)60), sprites[iconSprite]);
+			GUI.Label(new Rect((float)120, (float)(i * 105), (float)420, (float)50), "<color='#7474A3ff'>" + GLOBAL_VARS.JOB_name[i] + "</color>", gUIStyle);
+			GUI.Label(new Rect((float)120, (float)(i * 105 + 38), (float)414, (float)25), "<size='11'><i>Job Pay: $ " + GLOBAL_VARS.JOB_price[i] + "</i></size>");
+			GUI.Label(new Rect((float)120, (float)(i * 105 + 56), (float)414, (float)50), "<color='#999999ff'>" + GLOBAL_VARS.JOB_desc[i] + "</color>");
 			// Completion is re-checked on every draw, so the COMPLETE button appears as soon as
 			// the job's conditions are met.
-			complete = GLOBAL_VARS.isJobComplete(GLOBAL_VARS.JOB_type[i], GLOBAL_VARS.JOB_value_1[i], GLOBAL_VARS.JOB_value_2[i], GLOBAL_VARS.JOB_value_3[i]);
+			bool complete = GLOBAL_VARS.isJobComplete(GLOBAL_VARS.JOB_type[i], GLOBAL_VARS.JOB_value_1[i], GLOBAL_VARS.JOB_value_2[i], GLOBAL_VARS.JOB_value_3[i]);
 			// The button is only created when the job is complete, because GUI.Button is evaluated
 			// after the flag check and short-circuiting skips it otherwise.
-			if (complete && GUI.Button(new Rect((float)424, (float)(row * 105 + 5), (float)100, (float)40), "<color='#66FF99ff'>COMPLETE</color>"))
+			if (complete && GUI.Button(new Rect((float)424, (float)(i * 105 + 5), (float)100, (float)40), "<color='#66FF99ff'>COMPLETE</color>"))
 			{
 				if (GLOBAL_MUSIC.sound_fx_state)
 				{
@@ -77,7 +75,6 @@ public partial class GLOBAL_GUI : MonoBehaviour
 				GLOBAL_VARS.completeJob(i, GLOBAL_VARS.JOB_type[i]);
 				break;
 			}
-			row++;
 			// A job counts as local when its JOB_value_3 equals the docked station's name; this is
 			// the same value passed to isJobComplete above.
 			if (object.Equals(GLOBAL_VARS.SHIP_docked_with_name, GLOBAL_VARS.JOB_value_3[i]))
